@@ -1,0 +1,150 @@
+namespace BraroVik.Calculators
+{
+    using System.Linq;
+
+    internal class TotalMeleeDmgCalculator : IntStatCalculator
+    {
+        public TotalMeleeDmgCalculator()
+        {
+        }
+
+        public override int TypedCalculate(ParseInstance Parse, EntityInfo Player)
+        {
+            return Parse.Database.PhysAtkCalculateDamageTotal(Player, DamageType.Melee);
+        }
+
+        public override int TypedCalculate(ParseInstance Parse, EntityInfo Player, string EnemyName)
+        {
+            return Parse.Database.PhysAtkCalculateDamageTotal(Player, DamageType.Melee, EnemyName);
+        }
+
+        public override int TypedCalculateTotal(ParseInstance Parse)
+        {
+            return Parse.Database.PhysAtkCalculateDamageTotal(DamageType.Melee);
+        }
+
+        public override int TypedCalculateTotal(ParseInstance Parse, string EnemyName)
+        {
+            return Parse.Database.PhysAtkCalculateDamageTotal(DamageType.Melee, EnemyName);
+        }
+    }
+
+    internal class MeleeCritLowAvgHighCalculator : ListStatCalculator<object>
+    {
+        public MeleeCritLowAvgHighCalculator() :
+            base("{0} / {1:F1} / {2}")
+        {
+        }
+
+        public override object[] TypedCalculate(ParseInstance Parse, EntityInfo Player)
+        {
+            return Parse.Database.PhysAtkCalculateDamageLowAvgHigh(Player, DamageType.Melee, DamageModifier.Crit);
+        }
+
+        public override object[] TypedCalculate(ParseInstance Parse, EntityInfo Player, string EnemyName)
+        {
+            return Parse.Database.PhysAtkCalculateDamageLowAvgHigh(Player, DamageType.Melee, DamageModifier.Crit, EnemyName);
+        }
+
+        public override object[] TypedCalculateTotal(ParseInstance Parse)
+        {
+            return Parse.Database.PhysAtkCalculateDamageLowAvgHigh(DamageType.Melee, DamageModifier.Crit);
+        }
+
+        public override object[] TypedCalculateTotal(ParseInstance Parse, string EnemyName)
+        {
+            return Parse.Database.PhysAtkCalculateDamageLowAvgHigh(DamageType.Melee, DamageModifier.Crit, EnemyName);
+        }
+    }
+
+    internal class MeleeCritNoncritDmgCalculator : ListStatCalculator<int>
+    {
+        public MeleeCritNoncritDmgCalculator() :
+            base("{0} / {1}")
+        {
+        }
+
+        public override int[] TypedCalculate(ParseInstance Parse, EntityInfo Player)
+        {
+            int Crit = Parse.Database.PhysAtkCalculateDamageTotal(Player, DamageType.Melee, DamageModifier.Crit);
+            int Noncrit = Parse.Database.PhysAtkCalculateDamageTotal(Player, DamageType.Melee, DamageModifier.Noncrit);
+            return new int[] { Crit, Noncrit };
+        }
+
+        public override int[] TypedCalculate(ParseInstance Parse, EntityInfo Player, string EnemyName)
+        {
+            int Crit = Parse.Database.PhysAtkCalculateDamageTotal(Player, DamageType.Melee, DamageModifier.Crit, EnemyName);
+            int Noncrit = Parse.Database.PhysAtkCalculateDamageTotal(Player, DamageType.Melee, DamageModifier.Noncrit, EnemyName);
+            return new int[] { Crit, Noncrit };
+        }
+
+        public override int[] TypedCalculateTotal(ParseInstance Parse)
+        {
+            int Crit = Parse.Database.PhysAtkCalculateDamageTotal(DamageType.Melee, DamageModifier.Crit);
+            int Noncrit = Parse.Database.PhysAtkCalculateDamageTotal(DamageType.Melee, DamageModifier.Noncrit);
+            return new int[] { Crit, Noncrit };
+        }
+
+        public override int[] TypedCalculateTotal(ParseInstance Parse, string EnemyName)
+        {
+            int Crit = Parse.Database.PhysAtkCalculateDamageTotal(DamageType.Melee, DamageModifier.Crit, EnemyName);
+            int Noncrit = Parse.Database.PhysAtkCalculateDamageTotal(DamageType.Melee, DamageModifier.Noncrit, EnemyName);
+            return new int[] { Crit, Noncrit };
+        }
+    }
+
+    internal class MeleeNoncritLowAvgHighCalculator : ListStatCalculator<object>
+    {
+        public MeleeNoncritLowAvgHighCalculator() :
+            base("{0} / {1:F1} / {2}")
+        {
+        }
+
+        public override object[] TypedCalculate(ParseInstance Parse, EntityInfo Player)
+        {
+            return Parse.Database.PhysAtkCalculateDamageLowAvgHigh(Player, DamageType.Melee, DamageModifier.Noncrit);
+        }
+
+        public override object[] TypedCalculate(ParseInstance Parse, EntityInfo Player, string EnemyName)
+        {
+            return Parse.Database.PhysAtkCalculateDamageLowAvgHigh(Player, DamageType.Melee, DamageModifier.Noncrit, EnemyName);
+        }
+
+        public override object[] TypedCalculateTotal(ParseInstance Parse)
+        {
+            return Parse.Database.PhysAtkCalculateDamageLowAvgHigh(DamageType.Melee, DamageModifier.Noncrit);
+        }
+
+        public override object[] TypedCalculateTotal(ParseInstance Parse, string EnemyName)
+        {
+            return Parse.Database.PhysAtkCalculateDamageLowAvgHigh(DamageType.Melee, DamageModifier.Noncrit, EnemyName);
+        }
+    }
+
+    internal class AdditionalEffectCalculator : IntStatCalculator
+    {
+        public AdditionalEffectCalculator()
+        {
+        }
+
+        public override int TypedCalculate(ParseInstance Parse, EntityInfo Player)
+        {
+            return Parse.Database.PhysAtkCalculateDamageTotal(Player, DamageType.AdditionalEffect, DamageModifier.Any);
+        }
+
+        public override int TypedCalculate(ParseInstance Parse, EntityInfo Player, string EnemyName)
+        {
+            return Parse.Database.PhysAtkCalculateDamageTotal(Player, DamageType.AdditionalEffect, DamageModifier.Any, EnemyName);
+        }
+
+        public override int TypedCalculateTotal(ParseInstance Parse)
+        {
+            return Parse.Database.PhysAtkCalculateDamageTotal(DamageType.AdditionalEffect, DamageModifier.Any);
+        }
+
+        public override int TypedCalculateTotal(ParseInstance Parse, string EnemyName)
+        {
+            return Parse.Database.PhysAtkCalculateDamageTotal(DamageType.AdditionalEffect, DamageModifier.Any, EnemyName);
+        }
+    }
+}

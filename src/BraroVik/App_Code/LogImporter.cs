@@ -1,0 +1,7 @@
+namespace BraroVik
+{
+    class LogFileReader
+    {
+        public LogFileReader() { }
+    }
+}

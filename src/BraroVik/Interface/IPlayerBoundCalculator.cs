@@ -1,0 +1,7 @@
+namespace BraroVik.Calculators
+{
+    public interface IPlayerBoundCalculator
+    {
+        string Calculate(ParseInstance Parse);
+    }
+}

@@ -1,0 +1,44 @@
+namespace BraroVik.Recorders
+{
+    class FinishMagicAttackRecorder : DatabaseLogEntryRecorder
+    {
+        public FinishMagicAttackRecorder()
+        {
+            // Empty Constructor
+        }
+
+        public override void RecordEntry(ParseInstance Parse, string[] ParamValues, EntityInfo[] Entities, uint ConversationThread)
+        {
+            string spell1 = ParamValues[1];
+            short amount1 = short.Parse(ParamValues[3]);
+
+            Parse.Database.RecordEntity(Entities[0]);
+            Parse.Database.RecordEntity(Entities[1]);
+
+            EntityInfo enemy = Entities[0];
+            EntityInfo player = Entities[1];
+
+            if (enemy.ClearType != EntityType.Player)
+                return;
+
+            Parse.Database.NamedAtkRegisterDamage(enemy, player, NamedDamageType.Magic, spell1, amount1);
+        }
+
+        public override EntityInfo[] ResolveEntities(ParseInstance Parse, string[] ParamValues, AmbiguousEntityType TypeHint)
+        {
+            EntityInfo info1, info2;
+
+            if (TypeHint == AmbiguousEntityType.Either)
+            {
+                Parse.Database.ResolveOpposingEntityTypes(ParamValues[0], ParamValues[2], out info1, out info2);
+
+                return new EntityInfo[] { info1, info2 };
+            }
+
+            info1 = new EntityInfo(Parse, ParamValues[0], TypeHint);
+            info2 = new EntityInfo(Parse, ParamValues[2], info1.OppositeType);
+
+            return new EntityInfo[] { info1, info2 };
+        }
+    }
+}

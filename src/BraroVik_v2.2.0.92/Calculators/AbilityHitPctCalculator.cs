@@ -1,0 +1,46 @@
+namespace BraroVik.Calculators
+{
+    internal class AbilityHitPctCalculator : PctStatCalculator
+    {
+        private AbilityHitsMissesCalculator _Calc;
+
+        public AbilityHitPctCalculator()
+            : base()
+        {
+            _Calc = new AbilityHitsMissesCalculator();
+        }
+
+        private double Calculate(int[] HitsMisses)
+        {
+            int Hits = HitsMisses[0];
+            int Misses = HitsMisses[1];
+
+            if (Misses + Hits == 0) {
+                return 0.0;
+            }
+            else {
+                return ((double)Hits / (Hits + Misses));
+            }
+        }
+
+        public override double TypedCalculate(ParseInstance Parse, EntityInfo Player)
+        {
+            return Calculate(_Calc.TypedCalculate(Parse, Player));
+        }
+
+        public override double TypedCalculate(ParseInstance Parse, EntityInfo Player, string EnemyName)
+        {
+            return Calculate(_Calc.TypedCalculate(Parse, Player, EnemyName));
+        }
+
+        public override double TypedCalculateTotal(ParseInstance Parse)
+        {
+            return Calculate(_Calc.TypedCalculateTotal(Parse));
+        }
+
+        public override double TypedCalculateTotal(ParseInstance Parse, string EnemyName)
+        {
+            return Calculate(_Calc.TypedCalculateTotal(Parse, EnemyName));
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace BraroVik
+{
+    internal class StandardRegex
+    {
+        public const string PlayerName = @"[A-Z][a-z]{3,16}";
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+using System.Collections.Generic;
+
+namespace BraroVik.Interface
+{
+    public class LiveParseInfo
+    {
+        public String Name;
+        public Dictionary<Guid, bool> Options;
+
+        public LiveParseInfo()
+        {
+
+        }
+    }
+}
