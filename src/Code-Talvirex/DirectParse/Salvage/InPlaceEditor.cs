@@ -5,7 +5,7 @@ namespace BraroVik.Salvage
     using System.Drawing;
     using System.Windows.Forms;
     using BraroVik.Salvage;
-    using JobCode = BraroVik.Salvage.RuleEntry.Job;
+    using JobCode = BraroVik.Salvage.PlayerInfo.Job;
 
     public class InPlaceEditor : UserControl
     {
