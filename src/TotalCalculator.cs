@@ -9,9 +9,9 @@ namespace BraroVik.Calculators
         {
             Int32 physAtkDmg = Parse.Database.PhysAtkCalculateDamageTotal(Player);
             Int32 skillDmg = Parse.Database.NamedAtkCalculateDamageTotal(
-                Player, NamedDamageType.SkillDamage);
+                Player, NamedDamageType.Weaponskill);
             Int32 abilityDmg = Parse.Database.NamedAtkCalculateDamageTotal(
-                Player, NamedDamageType.AbilityDamage);
+                Player, NamedDamageType.Ability);
             Int32 itemDmg = Parse.Database.NamedAtkCalculateDamageTotal(
                 Player, NamedDamageType.ItemDamage);
 
@@ -23,9 +23,9 @@ namespace BraroVik.Calculators
         {
             Int32 physAtkDmg = Parse.Database.PhysAtkCalculateDamageTotal(Player, EnemyName);
             Int32 skillDmg = Parse.Database.NamedAtkCalculateDamageTotal(
-                Player, NamedDamageType.SkillDamage, EnemyName);
+                Player, NamedDamageType.Weaponskill, EnemyName);
             Int32 abilityDmg = Parse.Database.NamedAtkCalculateDamageTotal(
-                Player, NamedDamageType.AbilityDamage, EnemyName);
+                Player, NamedDamageType.Ability, EnemyName);
             Int32 itemDmg = Parse.Database.NamedAtkCalculateDamageTotal(
                 Player, NamedDamageType.ItemDamage, EnemyName);
 
@@ -36,8 +36,8 @@ namespace BraroVik.Calculators
             TypedCalculateTotal(ParseInstance Parse)
         {
             Int32 physAtkDmg = Parse.Database.PhysAtkCalculateDamageTotal();
-            Int32 skillDmg = Parse.Database.NamedAtkCalculateDamageTotal(NamedDamageType.SkillDamage);
-            Int32 abilityDmg = Parse.Database.NamedAtkCalculateDamageTotal(NamedDamageType.AbilityDamage);
+            Int32 skillDmg = Parse.Database.NamedAtkCalculateDamageTotal(NamedDamageType.Weaponskill);
+            Int32 abilityDmg = Parse.Database.NamedAtkCalculateDamageTotal(NamedDamageType.Ability);
             Int32 itemDmg = Parse.Database.NamedAtkCalculateDamageTotal(NamedDamageType.ItemDamage);
 
             return physAtkDmg + skillDmg + abilityDmg + itemDmg;
@@ -47,8 +47,8 @@ namespace BraroVik.Calculators
             ParseInstance Parse, String EnemyName)
         {
             Int32 physAtkDmg = Parse.Database.PhysAtkCalculateDamageTotal(EnemyName);
-            Int32 skillDmg = Parse.Database.NamedAtkCalculateDamageTotal(NamedDamageType.SkillDamage, EnemyName);
-            Int32 abilityDmg = Parse.Database.NamedAtkCalculateDamageTotal(NamedDamageType.AbilityDamage, EnemyName);
+            Int32 skillDmg = Parse.Database.NamedAtkCalculateDamageTotal(NamedDamageType.Weaponskill, EnemyName);
+            Int32 abilityDmg = Parse.Database.NamedAtkCalculateDamageTotal(NamedDamageType.Ability, EnemyName);
             Int32 itemDmg = Parse.Database.NamedAtkCalculateDamageTotal(NamedDamageType.ItemDamage, EnemyName);
 
             return physAtkDmg + skillDmg + abilityDmg + itemDmg;

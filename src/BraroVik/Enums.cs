@@ -22,7 +22,9 @@ namespace BraroVik
         Melee,
         Special,
         RangedReceived,
-        MeleeReceived
+        MeleeReceived,
+        Damage,
+        Miss
     }
 
     /// <summary>
@@ -40,7 +42,9 @@ namespace BraroVik
         Anticipated,
         Intimidated,
         Spikes,
-        Retaliation
+        Retaliation,
+        StandsBack,
+        AbsorbsDamage
     }
 
     /// <summary>
@@ -53,7 +57,8 @@ namespace BraroVik
         Weaponskill,
         MissedWeaponskill,
         Cure,
-        MissedAbility
+        MissedAbility,
+        ItemDamage
     }
 
     /// <summary>
@@ -72,7 +77,8 @@ namespace BraroVik
     public enum EntityType
     {
         Player,
-        Enemy
+        Enemy,
+        Unknown
     }
 
     public enum ChatTypes

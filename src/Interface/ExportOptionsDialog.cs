@@ -4,10 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 
-using BraroVik.Recorders.Statistics;
-using BraroVik.Interface.Statistics;
-using BraroVik.Interface.Statistics.HtmlExtensions;
-using BraroVik.ParseOperations;
 
 namespace BraroVik.Interface
 {

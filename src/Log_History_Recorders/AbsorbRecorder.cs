@@ -17,7 +17,7 @@ namespace BraroVik.Recorders
             Parse.Database.RecordEntity(player);
 
             // The player has absorbed the hit; no attacker is passed here.
-            if (player.ClearType == AmbiguousEntityType.Player && player.Resolved)
+            if (player.ClearType == EntityType.Player && player.Resolved)
             {
                 Parse.Database.PhysAtkRegisterDamage(player, null, DamageType.MeleeReceived, DamageModifier.Absorbed, 0);
             }

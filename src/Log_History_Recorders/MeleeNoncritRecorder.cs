@@ -19,11 +19,11 @@ namespace BraroVik.Recorders
             Parse.Database.RecordEntity(hitter);
             Parse.Database.RecordEntity(hittie);
 
-            if (hitter.ClearType == AmbiguousEntityType.Player)
+            if (hitter.ClearType == EntityType.Player)
             {
                 Parse.Database.PhysAtkRegisterDamage(hitter, hittie, DamageType.Melee, DamageModifier.Noncritical, hitAmt);
             }
-            else if (hittie.ClearType == AmbiguousEntityType.Player)
+            else if (hittie.ClearType == EntityType.Player)
             {
                 Parse.Database.PhysAtkRegisterDamage(hittie, hitter, DamageType.MeleeReceived, DamageModifier.Noncritical, hitAmt);
             }

@@ -8,29 +8,29 @@ namespace BraroVik.Calculators {
 		#region ITypedStatCalculator<int[]> Members
 
 		public override int[] TypedCalculate(ParseInstance Parse, EntityInfo Player) {
-			int normal = Parse.Database.PhysAtkCalculateDamageTimesUsed(Player, DamageType.Physical, DamageModifier.Normal);
-			int crit = Parse.Database.PhysAtkCalculateDamageTimesUsed(Player, DamageType.Physical, DamageModifier.Crit);
+			int normal = Parse.Database.PhysAtkCalculateDamageTimesUsed(Player, DamageType.Ranged, DamageModifier.Noncritical);
+			int crit = Parse.Database.PhysAtkCalculateDamageTimesUsed(Player, DamageType.Ranged, DamageModifier.Critical);
 
 			return new int[] { normal, crit };
 		}
 
 		public override int[] TypedCalculate(ParseInstance Parse, EntityInfo Player, string EnemyName) {
-			int normal = Parse.Database.PhysAtkCalculateDamageTimesUsed(Player, DamageType.Physical, DamageModifier.Normal, EnemyName);
-			int crit = Parse.Database.PhysAtkCalculateDamageTimesUsed(Player, DamageType.Physical, DamageModifier.Crit, EnemyName);
+			int normal = Parse.Database.PhysAtkCalculateDamageTimesUsed(Player, DamageType.Ranged, DamageModifier.Noncritical, EnemyName);
+			int crit = Parse.Database.PhysAtkCalculateDamageTimesUsed(Player, DamageType.Ranged, DamageModifier.Critical, EnemyName);
 
 			return new int[] { normal, crit };
 		}
 
 		public override int[] TypedCalculateTotal(ParseInstance Parse) {
-			int normal = Parse.Database.PhysAtkCalculateDamageTimesUsed(DamageType.Physical, DamageModifier.Normal);
-			int crit = Parse.Database.PhysAtkCalculateDamageTimesUsed(DamageType.Physical, DamageModifier.Crit);
+			int normal = Parse.Database.PhysAtkCalculateDamageTimesUsed(DamageType.Ranged, DamageModifier.Noncritical);
+			int crit = Parse.Database.PhysAtkCalculateDamageTimesUsed(DamageType.Ranged, DamageModifier.Critical);
 
 			return new int[] { normal, crit };
 		}
 
 		public override int[] TypedCalculateTotal(ParseInstance Parse, string EnemyName) {
-			int normal = Parse.Database.PhysAtkCalculateDamageTimesUsed(DamageType.Physical, DamageModifier.Normal, EnemyName);
-			int crit = Parse.Database.PhysAtkCalculateDamageTimesUsed(DamageType.Physical, DamageModifier.Crit, EnemyName);
+			int normal = Parse.Database.PhysAtkCalculateDamageTimesUsed(DamageType.Ranged, DamageModifier.Noncritical, EnemyName);
+			int crit = Parse.Database.PhysAtkCalculateDamageTimesUsed(DamageType.Ranged, DamageModifier.Critical, EnemyName);
 
 			return new int[] { normal, crit };
 		}

@@ -12,7 +12,7 @@ namespace BraroVik.Recorders
             if (Entities[0] == null)
                 return;
 
-            string spell1 = Parse.Database.BrareniaLastSuccessfulCure;
+            string spell1 = Parse.Database.DvsLastSuccessfulCure;
             short amount1 = short.Parse(ParamValues[1]);
 
             EntityInfo player = Entities[0];
@@ -29,7 +29,7 @@ namespace BraroVik.Recorders
         public override EntityInfo[] ResolveEntities(ParseInstance Parse, string[] ParamValues, AmbiguousEntityType TypeHint)
         {
             EntityInfo info1, info2;
-            info1 = Parse.Database.BrareniaLastSuccessfulPlayerCure;
+            info1 = Parse.Database.DvsLastSuccessfulPlayerCure;
             info2 = null;
 
             if (TypeHint == AmbiguousEntityType.Either)

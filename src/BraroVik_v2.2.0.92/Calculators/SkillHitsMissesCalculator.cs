@@ -8,29 +8,29 @@ namespace BraroVik.Calculators
 
         public override int[] TypedCalculate(ParseInstance Parse, EntityInfo Player)
         {
-            int Hits = Parse.Database.NamedAtkCalculateDamageTimesUsed(Player, NamedDamageType.Skill);
-            int Misses = Parse.Database.NamedAtkCalculateDamageTimesUsed(Player, NamedDamageType.SkillMiss);
+            int Hits = Parse.Database.NamedAtkCalculateDamageTimesUsed(Player, NamedDamageType.Weaponskill);
+            int Misses = Parse.Database.NamedAtkCalculateDamageTimesUsed(Player, NamedDamageType.MissedWeaponskill);
             return new int[] { Hits, Misses };
         }
 
         public override int[] TypedCalculate(ParseInstance Parse, EntityInfo Player, string EnemyName)
         {
-            int Hits = Parse.Database.NamedAtkCalculateDamageTimesUsed(Player, NamedDamageType.Skill, EnemyName);
-            int Misses = Parse.Database.NamedAtkCalculateDamageTimesUsed(Player, NamedDamageType.SkillMiss, EnemyName);
+            int Hits = Parse.Database.NamedAtkCalculateDamageTimesUsed(Player, NamedDamageType.Weaponskill, EnemyName);
+            int Misses = Parse.Database.NamedAtkCalculateDamageTimesUsed(Player, NamedDamageType.MissedWeaponskill, EnemyName);
             return new int[] { Hits, Misses };
         }
 
         public override int[] TypedCalculateTotal(ParseInstance Parse)
         {
-            int Hits = Parse.Database.NamedAtkCalculateDamageTimesUsed(NamedDamageType.Skill);
-            int Misses = Parse.Database.NamedAtkCalculateDamageTimesUsed(NamedDamageType.SkillMiss);
+            int Hits = Parse.Database.NamedAtkCalculateDamageTimesUsed(NamedDamageType.Weaponskill);
+            int Misses = Parse.Database.NamedAtkCalculateDamageTimesUsed(NamedDamageType.MissedWeaponskill);
             return new int[] { Hits, Misses };
         }
 
         public override int[] TypedCalculateTotal(ParseInstance Parse, string EnemyName)
         {
-            int Hits = Parse.Database.NamedAtkCalculateDamageTimesUsed(NamedDamageType.Skill, EnemyName);
-            int Misses = Parse.Database.NamedAtkCalculateDamageTimesUsed(NamedDamageType.SkillMiss, EnemyName);
+            int Hits = Parse.Database.NamedAtkCalculateDamageTimesUsed(NamedDamageType.Weaponskill, EnemyName);
+            int Misses = Parse.Database.NamedAtkCalculateDamageTimesUsed(NamedDamageType.MissedWeaponskill, EnemyName);
             return new int[] { Hits, Misses };
         }
 

@@ -8,22 +8,22 @@ namespace BraroVik.Calculators
 
         public override object[] TypedCalculate(ParseInstance Parse, EntityInfo Player)
         {
-            return Parse.Database.NamedAtkCalculateLowAvgHigh(Player, NamedDamageType.Skill);
+            return Parse.Database.NamedAtkCalculateLowAvgHigh(Player, NamedDamageType.Weaponskill);
         }
 
         public override object[] TypedCalculate(ParseInstance Parse, EntityInfo Player, string EnemyName)
         {
-            return Parse.Database.NamedAtkCalculateLowAvgHigh(Player, NamedDamageType.Skill, EnemyName);
+            return Parse.Database.NamedAtkCalculateLowAvgHigh(Player, NamedDamageType.Weaponskill, EnemyName);
         }
 
         public override object[] TypedCalculateTotal(ParseInstance Parse)
         {
-            return Parse.Database.NamedAtkCalculateLowAvgHigh(NamedDamageType.Skill);
+            return Parse.Database.NamedAtkCalculateLowAvgHigh(NamedDamageType.Weaponskill);
         }
 
         public override object[] TypedCalculateTotal(ParseInstance Parse, string EnemyName)
         {
-            return Parse.Database.NamedAtkCalculateLowAvgHigh(NamedDamageType.Skill, EnemyName);
+            return Parse.Database.NamedAtkCalculateLowAvgHigh(NamedDamageType.Weaponskill, EnemyName);
         }
     }
 }

@@ -3,8 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 
-using BraroVik.Serialization.DataStore;
-using BraroVik.Sql;
+using static BraroVik.Serialization.DataStore;
 using BraroVik.Statistics;
 
 namespace BraroVik.Interface

@@ -106,7 +106,7 @@ namespace BraroVik.Settings
 
         public string SaveFilePath
         {
-            get { return OutputDirectory + "\\" + ParseName + ".dpd"; }
+            get { return OutputDirectory == null ? null : OutputDirectory + "\\" + ParseName + ".dpd"; }
             set { _OutputDirectory = Path.GetDirectoryName(value); _ParseName = Path.GetFileNameWithoutExtension(value); }
         }
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using BraroVik.BrareniaDatabase;
 using BraroVik.Salvage;
 
 namespace BraroVik.Recorders
@@ -60,7 +59,7 @@ namespace BraroVik.Recorders
             //Is the type of the Killed entity unknown?
             if (TypeHint == AmbiguousEntityType.Either)
             {
-                EntityType KilledType = Parse.Database.ResolveOpposingEntityTypes(ParamValues[0], out Killed);
+                Parse.Database.ResolveOpposingEntityTypes(ParamValues[0], out Killed);
                 return new EntityInfo[] { Killed };
             }
 
@@ -103,7 +102,7 @@ namespace BraroVik.Recorders
             //is there no type hint for either of the entities?
             if (TypeHint == AmbiguousEntityType.Either)
             {
-                EntityType ClearType = Parse.Database.ResolveOpposingEntityTypes(ParamValues[0], ParamValues[1], out Killer, out Killed);
+                Parse.Database.ResolveOpposingEntityTypes(ParamValues[0], ParamValues[1], out Killer, out Killed);
 
                 return new EntityInfo[] { Killer, Killed };
             }
@@ -139,7 +138,7 @@ namespace BraroVik.Recorders
             EntityInfo Killed = null;
 
             //Is the type of the Killed entity unknown?
-            EntityType KilledType = Parse.Database.ResolveOpposingEntityTypes(ParamValues[0], out Killed);
+            Parse.Database.ResolveOpposingEntityTypes(ParamValues[0], out Killed);
 
             return new EntityInfo[] { Killed };
         }

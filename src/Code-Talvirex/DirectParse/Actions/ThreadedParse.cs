@@ -161,7 +161,7 @@ namespace BraroVik
                 return null;
             }
 
-            if (Parser.Status == EntryParseData.ParseStatus.PendingParams)
+            if (Parser.Status == EntryParseData.ParseStatus.Pending)
             {
                 // If a success but pending status came back, register such.
                 if (!_PendingEntries.ContainsKey(ChatCode))
@@ -187,7 +187,7 @@ namespace BraroVik
             if (Reparse)
             {
                 DataStore.DataType Cleared = DataStore.DataType.Everything;
-                Cleared &= ~DataStore.DataType.RawChat;
+                Cleared &= ~DataStore.DataType.RawChatLog;
                 _Database.Clear(Cleared);
 
                 // Remove the chat recording setting, then reparse the text.
@@ -207,7 +207,7 @@ namespace BraroVik
         {
             // Remove the chat recordings, they are read out from the file itself.
             DataStore.DataType Cleared = DataStore.DataType.Everything;
-            Cleared &= ~DataStore.DataType.RawChat;
+            Cleared &= ~DataStore.DataType.RawChatLog;
             _Database.Clear(Cleared);
             Database.RawChatScanLines(new ReparseLineDelegate(_ParseInstance_OnReparseLine));
         }

@@ -9,8 +9,6 @@ namespace BraroVik
     using Log;
     using Properties;
     using Serialization;
-    using Tables;
-    using Tools;
 
     public class SummaryForm : UserControl
     {

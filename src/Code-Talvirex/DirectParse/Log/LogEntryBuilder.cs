@@ -19,7 +19,7 @@ namespace BraroVik.Log.Builders
         public class EntryManifestation
         {
             private AmbiguousEntityType _TypeHint = AmbiguousEntityType.Either;
-            private LogEntry.EntryStatus eStatus = LogEntry.EntryStatus.Complete;
+            private LogEntry.EntryStatus eStatus = LogEntry.EntryStatus.Enabled;
             public byte EntryCode = 0;
 
             public EntryManifestation(byte CodeVal, AmbiguousEntityType TypeHint, LogEntry.EntryStatus Status)

@@ -641,7 +641,7 @@ namespace BraroVik.Serialization {
 
         public void PhysAtkRegisterDamage(EntityInfo Player, EntityInfo Enemy, DamageType Type, DamageModifier Modifier, short Amount) {
             //Set last successful target if this hit was successful
-            if (Modifier == DamageModifier.Normal || Modifier == DamageModifier.Noncritical) {
+            if (Modifier == DamageModifier.Critical || Modifier == DamageModifier.Noncritical) {
                 if (Type == DamageType.MeleeReceived) {
                     _LastSuccessfulMeleeHit = Enemy;
                     _LastSuccessfulMeleeTarget = Player;
@@ -708,7 +708,7 @@ namespace BraroVik.Serialization {
                 else if (Modifier == DamageModifier.Evaded) {
                     _StatCache.ModifyStat<int>(PlayerGuid, Statistics.RawStatisticGuids.MeleeHitsEvaded, AttackInfoRow.TimesUsed);
                 }
-                else if (Modifier == DamageModifier.Normal) {
+                else if (Modifier == DamageModifier.Critical) {
                     _StatCache.ModifyStat<int>(PlayerGuid, Statistics.RawStatisticGuids.MeleeHitsReceived, AttackInfoRow.TimesUsed);
                     Guids = new Guid[] {
                         Statistics.RawStatisticGuids.MeleeCritTakenTtl, Statistics.RawStatisticGuids.MeleeCritTakenLow,
@@ -738,7 +738,7 @@ namespace BraroVik.Serialization {
                 }
             }
             else if (DamageType == DamageType.RangedReceived) {
-                if (Modifier == DamageModifier.Normal || Modifier == DamageModifier.Noncritical) {
+                if (Modifier == DamageModifier.Critical || Modifier == DamageModifier.Noncritical) {
                     _StatCache.ModifyStat<int>(PlayerGuid, Statistics.RawStatisticGuids.RangedHitsReceived, AttackInfoRow.TimesUsed);
                 }
             }
@@ -747,7 +747,7 @@ namespace BraroVik.Serialization {
                     _StatCache.ModifyStat<int>(PlayerGuid, Statistics.RawStatisticGuids.MeleeHitCountered, AttackInfoRow.TimesUsed);
             }
             else {
-                if (Modifier == DamageModifier.Normal) {
+                if (Modifier == DamageModifier.Critical) {
                     if (DamageType == DamageType.Melee)
                         Guids = new Guid[] {Statistics.RawStatisticGuids.MeleeCritDmgTtl, Statistics.RawStatisticGuids.MeleeCritLow, Statistics.RawStatisticGuids.MeleeCritHigh, Statistics.RawStatisticGuids.MeleeCritCount};
                     else if (DamageType == DamageType.Ranged)
@@ -1161,7 +1161,7 @@ namespace BraroVik.Serialization {
                 _StatCache.ModifyStat<int>(PlayerGuid, Statistics.RawStatisticGuids.AbilityLow, AttackInfoRow.Low);
                 _StatCache.ModifyStat<int>(PlayerGuid, Statistics.RawStatisticGuids.AbilityCount, AttackInfoRow.TimesUsed);
             }
-            else if (DamageType == NamedDamageType.Spell) {
+            else if (DamageType == NamedDamageType.Magic) {
                 _StatCache.ModifyStat<int>(PlayerGuid, Statistics.RawStatisticGuids.SpellDmgTtl, AttackInfoRow.Total);
                 _StatCache.ModifyStat<int>(PlayerGuid, Statistics.RawStatisticGuids.SpellUsageCount, AttackInfoRow.TimesUsed);
             }

@@ -32,7 +32,7 @@ namespace BraroVik.Log.Parsers
             }
             else
             {
-                ResultInfo.Status= EntryParseData.ParseStatus.InProgress;
+                ResultInfo.Status= EntryParseData.ParseStatus.Pending;
             }
 
             return ResultInfo;
@@ -58,7 +58,7 @@ namespace BraroVik.Log.Parsers
             }
             else
             {
-                ResultInfo.Status = EntryParseData.ParseStatus.InProgress;
+                ResultInfo.Status = EntryParseData.ParseStatus.Pending;
             }
 
             return ResultInfo;

@@ -8,8 +8,8 @@ namespace BraroVik.Calculators
         {
             DataStore db = Parse.Database;
 
-            int FinalWCountered = db.PhysAtkCalculateDamageTimesUsed(Player, DamageType.FinalBlow, DamageModifier.Counters);
-            int CounteredHits = db.PhysAtkCalculateDamageTimesUsed(Player, DamageType.Miss, DamageModifier.IsCounteredBy);
+            int FinalWCountered = db.PhysAtkCalculateDamageTimesUsed(Player, DamageType.MeleeReceived, DamageModifier.Anticipated);
+            int CounteredHits = db.PhysAtkCalculateDamageTimesUsed(Player, DamageType.Miss, DamageModifier.Counterattack);
 
             FinalWCountered += CounteredHits;
 
@@ -23,8 +23,8 @@ namespace BraroVik.Calculators
         {
             DataStore db = Parse.Database;
 
-            int FinalWCountered = db.PhysAtkCalculateDamageTimesUsed(Player, DamageType.FinalBlow, DamageModifier.Counters, EnemyName);
-            int CounteredHits = db.PhysAtkCalculateDamageTimesUsed(Player, DamageType.Miss, DamageModifier.IsCounteredBy, EnemyName);
+            int FinalWCountered = db.PhysAtkCalculateDamageTimesUsed(Player, DamageType.MeleeReceived, DamageModifier.Anticipated, EnemyName);
+            int CounteredHits = db.PhysAtkCalculateDamageTimesUsed(Player, DamageType.Miss, DamageModifier.Counterattack, EnemyName);
             
             FinalWCountered += CounteredHits;
 
@@ -38,8 +38,8 @@ namespace BraroVik.Calculators
         {
             DataStore db = Parse.Database;
 
-            int FinalWCountered = db.PhysAtkCalculateDamageTimesUsed(DamageType.FinalBlow, DamageModifier.Counters);
-            int CounteredHits = db.PhysAtkCalculateDamageTimesUsed(DamageType.Miss, DamageModifier.IsCounteredBy);
+            int FinalWCountered = db.PhysAtkCalculateDamageTimesUsed(DamageType.MeleeReceived, DamageModifier.Anticipated);
+            int CounteredHits = db.PhysAtkCalculateDamageTimesUsed(DamageType.Miss, DamageModifier.Counterattack);
 
             FinalWCountered += CounteredHits;
 
@@ -53,8 +53,8 @@ namespace BraroVik.Calculators
         {
             DataStore db = Parse.Database;
 
-            int FinalWCountered = db.PhysAtkCalculateDamageTimesUsed(DamageType.FinalBlow, DamageModifier.Counters, EnemyName);
-            int CounteredHits = db.PhysAtkCalculateDamageTimesUsed(DamageType.Miss, DamageModifier.IsCounteredBy, EnemyName);
+            int FinalWCountered = db.PhysAtkCalculateDamageTimesUsed(DamageType.MeleeReceived, DamageModifier.Anticipated, EnemyName);
+            int CounteredHits = db.PhysAtkCalculateDamageTimesUsed(DamageType.Miss, DamageModifier.Counterattack, EnemyName);
 
             FinalWCountered += CounteredHits;
 

@@ -12,22 +12,22 @@ namespace BraroVik.Calculators
 
         public override Object[] TypedCalculate(ParseInstance Parse, EntityInfo Player)
         {
-            return Parse.Database.PhysAtkCalculateDamageLowAvgHigh(Player, DamageType.FinalBlow, DamageModifier.ResistsSpell);
+            return Parse.Database.PhysAtkCalculateDamageLowAvgHigh(Player, DamageType.MeleeReceived, DamageModifier.Critical);
         }
 
         public override Object[] TypedCalculate(ParseInstance Parse, EntityInfo Player, string EnemyName)
         {
-            return Parse.Database.PhysAtkCalculateDamageLowAvgHigh(Player, DamageType.FinalBlow, DamageModifier.ResistsSpell, EnemyName);
+            return Parse.Database.PhysAtkCalculateDamageLowAvgHigh(Player, DamageType.MeleeReceived, DamageModifier.Critical, EnemyName);
         }
 
         public override Object[] TypedCalculateTotal(ParseInstance Parse)
         {
-            return Parse.Database.PhysAtkCalculateDamageLowAvgHigh(DamageType.FinalBlow, DamageModifier.ResistsSpell);
+            return Parse.Database.PhysAtkCalculateDamageLowAvgHigh(DamageType.MeleeReceived, DamageModifier.Critical);
         }
 
         public override Object[] TypedCalculateTotal(ParseInstance Parse, string EnemyName)
         {
-            return Parse.Database.PhysAtkCalculateDamageLowAvgHigh(DamageType.FinalBlow, DamageModifier.ResistsSpell, EnemyName);
+            return Parse.Database.PhysAtkCalculateDamageLowAvgHigh(DamageType.MeleeReceived, DamageModifier.Critical, EnemyName);
         }
     }
 }

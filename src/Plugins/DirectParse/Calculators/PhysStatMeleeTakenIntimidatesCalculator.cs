@@ -11,41 +11,41 @@ namespace BraroVik.Calculators
 
         public override int[] TypedCalculate(ParseInstance Parse, EntityInfo Player)
         {
-            int miss = Parse.Database.PhysAtkCalculateDamageTimesUsed(Player, DamageType.FinalBlow, DamageModifier.Duck);
-            int strikes = Parse.Database.PhysAtkCalculateDamageTimesUsed(Player, DamageType.FinalBlow);
-            int dmg_modded = Parse.Database.PhysAtkCalculateDamageTimesUsed(Player, DamageType.FinalBlow, DamageModifier.GuardsFor);
+            int miss = Parse.Database.PhysAtkCalculateDamageTimesUsed(Player, DamageType.MeleeReceived, DamageModifier.Evaded);
+            int strikes = Parse.Database.PhysAtkCalculateDamageTimesUsed(Player, DamageType.MeleeReceived);
+            int dmg_modded = Parse.Database.PhysAtkCalculateDamageTimesUsed(Player, DamageType.MeleeReceived, DamageModifier.Parried);
             strikes = strikes - miss - dmg_modded;
-            int intimidates = Parse.Database.PhysAtkCalculateDamageTimesUsed(Player, DamageType.FinalBlow, DamageModifier.Blocks);
+            int intimidates = Parse.Database.PhysAtkCalculateDamageTimesUsed(Player, DamageType.MeleeReceived, DamageModifier.Intimidated);
             return new int[2] { intimidates, strikes };
         }
 
         public override int[] TypedCalculate(ParseInstance Parse, EntityInfo Player, string EnemyName)
         {
-            int miss = Parse.Database.PhysAtkCalculateDamageTimesUsed(Player, DamageType.FinalBlow, DamageModifier.Duck, EnemyName);
-            int strikes = Parse.Database.PhysAtkCalculateDamageTimesUsed(Player, DamageType.FinalBlow, EnemyName);
-            int dmg_modded = Parse.Database.PhysAtkCalculateDamageTimesUsed(Player, DamageType.FinalBlow, DamageModifier.GuardsFor, EnemyName);
+            int miss = Parse.Database.PhysAtkCalculateDamageTimesUsed(Player, DamageType.MeleeReceived, DamageModifier.Evaded, EnemyName);
+            int strikes = Parse.Database.PhysAtkCalculateDamageTimesUsed(Player, DamageType.MeleeReceived, EnemyName);
+            int dmg_modded = Parse.Database.PhysAtkCalculateDamageTimesUsed(Player, DamageType.MeleeReceived, DamageModifier.Parried, EnemyName);
             strikes = strikes - miss - dmg_modded;
-            int intimidates = Parse.Database.PhysAtkCalculateDamageTimesUsed(Player, DamageType.FinalBlow, DamageModifier.Blocks, EnemyName);
+            int intimidates = Parse.Database.PhysAtkCalculateDamageTimesUsed(Player, DamageType.MeleeReceived, DamageModifier.Intimidated, EnemyName);
             return new int[2] { intimidates, strikes };
         }
 
         public override int[] TypedCalculateTotal(ParseInstance Parse)
         {
-            int miss = Parse.Database.PhysAtkCalculateDamageTimesUsed(DamageType.FinalBlow, DamageModifier.Duck);
-            int strikes = Parse.Database.PhysAtkCalculateDamageTimesUsed(DamageType.FinalBlow);
-            int dmg_modded = Parse.Database.PhysAtkCalculateDamageTimesUsed(DamageType.FinalBlow, DamageModifier.GuardsFor);
+            int miss = Parse.Database.PhysAtkCalculateDamageTimesUsed(DamageType.MeleeReceived, DamageModifier.Evaded);
+            int strikes = Parse.Database.PhysAtkCalculateDamageTimesUsed(DamageType.MeleeReceived);
+            int dmg_modded = Parse.Database.PhysAtkCalculateDamageTimesUsed(DamageType.MeleeReceived, DamageModifier.Parried);
             strikes = strikes - miss - dmg_modded;
-            int intimidates = Parse.Database.PhysAtkCalculateDamageTimesUsed(DamageType.FinalBlow, DamageModifier.Blocks);
+            int intimidates = Parse.Database.PhysAtkCalculateDamageTimesUsed(DamageType.MeleeReceived, DamageModifier.Intimidated);
             return new int[2] { intimidates, strikes };
         }
 
         public override int[] TypedCalculateTotal(ParseInstance Parse, string EnemyName)
         {
-            int miss = Parse.Database.PhysAtkCalculateDamageTimesUsed(DamageType.FinalBlow, DamageModifier.Duck, EnemyName);
-            int strikes = Parse.Database.PhysAtkCalculateDamageTimesUsed(DamageType.FinalBlow, EnemyName);
-            int dmg_modded = Parse.Database.PhysAtkCalculateDamageTimesUsed(DamageType.FinalBlow, DamageModifier.GuardsFor, EnemyName);
+            int miss = Parse.Database.PhysAtkCalculateDamageTimesUsed(DamageType.MeleeReceived, DamageModifier.Evaded, EnemyName);
+            int strikes = Parse.Database.PhysAtkCalculateDamageTimesUsed(DamageType.MeleeReceived, EnemyName);
+            int dmg_modded = Parse.Database.PhysAtkCalculateDamageTimesUsed(DamageType.MeleeReceived, DamageModifier.Parried, EnemyName);
             strikes = strikes - miss - dmg_modded;
-            int intimidates = Parse.Database.PhysAtkCalculateDamageTimesUsed(DamageType.FinalBlow, DamageModifier.Blocks, EnemyName);
+            int intimidates = Parse.Database.PhysAtkCalculateDamageTimesUsed(DamageType.MeleeReceived, DamageModifier.Intimidated, EnemyName);
             return new int[2] { intimidates, strikes };
         }
     }

@@ -7,7 +7,7 @@ namespace BraroVik.Interface
     using System.Windows.Forms;
     using System.IO;
     using BraroVik;
-    using ChatMon;
+    using DvsChatmon;
     using BraroVik.Salvage;
 
     /// <summary>
@@ -425,6 +425,7 @@ namespace BraroVik.Interface
             _RawChatNode.Tag = new BraroVikTreeNodeInfo(_RawChatForm, null);
             _BattleNode.Tag = new BraroVikTreeNodeInfo(_BattleParseForm, null);
             _LootNode.Tag = new BraroVikTreeNodeInfo(_LootParseForm, null);
+            _SalvageNode = new TreeNode("Salvage") { Name = "NodeSalvage", Tag = new BraroVikTreeNodeInfo(_SalvagePanel, null) };
 
             treeView1.SelectedNode = _BattleNode;
 

@@ -38,22 +38,22 @@ namespace BraroVik.Calculators
 
         public override object[] TypedCalculate(ParseInstance Parse, EntityInfo Player)
         {
-            return Parse.Database.PhysAtkCalculateDamageLowAvgHigh(Player, DamageType.Melee, DamageModifier.Crit);
+            return Parse.Database.PhysAtkCalculateDamageLowAvgHigh(Player, DamageType.Melee, DamageModifier.Critical);
         }
 
         public override object[] TypedCalculate(ParseInstance Parse, EntityInfo Player, string EnemyName)
         {
-            return Parse.Database.PhysAtkCalculateDamageLowAvgHigh(Player, DamageType.Melee, DamageModifier.Crit, EnemyName);
+            return Parse.Database.PhysAtkCalculateDamageLowAvgHigh(Player, DamageType.Melee, DamageModifier.Critical, EnemyName);
         }
 
         public override object[] TypedCalculateTotal(ParseInstance Parse)
         {
-            return Parse.Database.PhysAtkCalculateDamageLowAvgHigh(DamageType.Melee, DamageModifier.Crit);
+            return Parse.Database.PhysAtkCalculateDamageLowAvgHigh(DamageType.Melee, DamageModifier.Critical);
         }
 
         public override object[] TypedCalculateTotal(ParseInstance Parse, string EnemyName)
         {
-            return Parse.Database.PhysAtkCalculateDamageLowAvgHigh(DamageType.Melee, DamageModifier.Crit, EnemyName);
+            return Parse.Database.PhysAtkCalculateDamageLowAvgHigh(DamageType.Melee, DamageModifier.Critical, EnemyName);
         }
     }
 
@@ -66,29 +66,29 @@ namespace BraroVik.Calculators
 
         public override int[] TypedCalculate(ParseInstance Parse, EntityInfo Player)
         {
-            int Crit = Parse.Database.PhysAtkCalculateDamageTotal(Player, DamageType.Melee, DamageModifier.Crit);
-            int Noncrit = Parse.Database.PhysAtkCalculateDamageTotal(Player, DamageType.Melee, DamageModifier.Noncrit);
+            int Crit = Parse.Database.PhysAtkCalculateDamageTotal(Player, DamageType.Melee, DamageModifier.Critical);
+            int Noncrit = Parse.Database.PhysAtkCalculateDamageTotal(Player, DamageType.Melee, DamageModifier.Noncritical);
             return new int[] { Crit, Noncrit };
         }
 
         public override int[] TypedCalculate(ParseInstance Parse, EntityInfo Player, string EnemyName)
         {
-            int Crit = Parse.Database.PhysAtkCalculateDamageTotal(Player, DamageType.Melee, DamageModifier.Crit, EnemyName);
-            int Noncrit = Parse.Database.PhysAtkCalculateDamageTotal(Player, DamageType.Melee, DamageModifier.Noncrit, EnemyName);
+            int Crit = Parse.Database.PhysAtkCalculateDamageTotal(Player, DamageType.Melee, DamageModifier.Critical, EnemyName);
+            int Noncrit = Parse.Database.PhysAtkCalculateDamageTotal(Player, DamageType.Melee, DamageModifier.Noncritical, EnemyName);
             return new int[] { Crit, Noncrit };
         }
 
         public override int[] TypedCalculateTotal(ParseInstance Parse)
         {
-            int Crit = Parse.Database.PhysAtkCalculateDamageTotal(DamageType.Melee, DamageModifier.Crit);
-            int Noncrit = Parse.Database.PhysAtkCalculateDamageTotal(DamageType.Melee, DamageModifier.Noncrit);
+            int Crit = Parse.Database.PhysAtkCalculateDamageTotal(DamageType.Melee, DamageModifier.Critical);
+            int Noncrit = Parse.Database.PhysAtkCalculateDamageTotal(DamageType.Melee, DamageModifier.Noncritical);
             return new int[] { Crit, Noncrit };
         }
 
         public override int[] TypedCalculateTotal(ParseInstance Parse, string EnemyName)
         {
-            int Crit = Parse.Database.PhysAtkCalculateDamageTotal(DamageType.Melee, DamageModifier.Crit, EnemyName);
-            int Noncrit = Parse.Database.PhysAtkCalculateDamageTotal(DamageType.Melee, DamageModifier.Noncrit, EnemyName);
+            int Crit = Parse.Database.PhysAtkCalculateDamageTotal(DamageType.Melee, DamageModifier.Critical, EnemyName);
+            int Noncrit = Parse.Database.PhysAtkCalculateDamageTotal(DamageType.Melee, DamageModifier.Noncritical, EnemyName);
             return new int[] { Crit, Noncrit };
         }
     }
@@ -102,22 +102,22 @@ namespace BraroVik.Calculators
 
         public override object[] TypedCalculate(ParseInstance Parse, EntityInfo Player)
         {
-            return Parse.Database.PhysAtkCalculateDamageLowAvgHigh(Player, DamageType.Melee, DamageModifier.Noncrit);
+            return Parse.Database.PhysAtkCalculateDamageLowAvgHigh(Player, DamageType.Melee, DamageModifier.Noncritical);
         }
 
         public override object[] TypedCalculate(ParseInstance Parse, EntityInfo Player, string EnemyName)
         {
-            return Parse.Database.PhysAtkCalculateDamageLowAvgHigh(Player, DamageType.Melee, DamageModifier.Noncrit, EnemyName);
+            return Parse.Database.PhysAtkCalculateDamageLowAvgHigh(Player, DamageType.Melee, DamageModifier.Noncritical, EnemyName);
         }
 
         public override object[] TypedCalculateTotal(ParseInstance Parse)
         {
-            return Parse.Database.PhysAtkCalculateDamageLowAvgHigh(DamageType.Melee, DamageModifier.Noncrit);
+            return Parse.Database.PhysAtkCalculateDamageLowAvgHigh(DamageType.Melee, DamageModifier.Noncritical);
         }
 
         public override object[] TypedCalculateTotal(ParseInstance Parse, string EnemyName)
         {
-            return Parse.Database.PhysAtkCalculateDamageLowAvgHigh(DamageType.Melee, DamageModifier.Noncrit, EnemyName);
+            return Parse.Database.PhysAtkCalculateDamageLowAvgHigh(DamageType.Melee, DamageModifier.Noncritical, EnemyName);
         }
     }
 
@@ -129,22 +129,22 @@ namespace BraroVik.Calculators
 
         public override int TypedCalculate(ParseInstance Parse, EntityInfo Player)
         {
-            return Parse.Database.PhysAtkCalculateDamageTotal(Player, DamageType.AdditionalEffect, DamageModifier.Any);
+            return Parse.Database.PhysAtkCalculateDamageTotal(Player, DamageType.Special, DamageModifier.AdditionalEffect);
         }
 
         public override int TypedCalculate(ParseInstance Parse, EntityInfo Player, string EnemyName)
         {
-            return Parse.Database.PhysAtkCalculateDamageTotal(Player, DamageType.AdditionalEffect, DamageModifier.Any, EnemyName);
+            return Parse.Database.PhysAtkCalculateDamageTotal(Player, DamageType.Special, DamageModifier.AdditionalEffect, EnemyName);
         }
 
         public override int TypedCalculateTotal(ParseInstance Parse)
         {
-            return Parse.Database.PhysAtkCalculateDamageTotal(DamageType.AdditionalEffect, DamageModifier.Any);
+            return Parse.Database.PhysAtkCalculateDamageTotal(DamageType.Special, DamageModifier.AdditionalEffect);
         }
 
         public override int TypedCalculateTotal(ParseInstance Parse, string EnemyName)
         {
-            return Parse.Database.PhysAtkCalculateDamageTotal(DamageType.AdditionalEffect, DamageModifier.Any, EnemyName);
+            return Parse.Database.PhysAtkCalculateDamageTotal(DamageType.Special, DamageModifier.AdditionalEffect, EnemyName);
         }
     }
 }

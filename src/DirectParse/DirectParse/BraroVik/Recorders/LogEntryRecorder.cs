@@ -335,8 +335,8 @@ namespace BraroVik.Recorders
             // attacking the target until now!
             // this would be much more complex if there were more addtl dmg 
             // action types and also such longer waits like enspells
-            Enspeller = Parse.Database.BrareniaLastSuccessfulMeleeHit;
-            Encharmer = Parse.Database.BrareniaLastSuccessfulMeleeTarget;
+            Enspeller = Parse.Database.DvsLastSuccessfulMeleeHit;
+            Encharmer = Parse.Database.DvsLastSuccessfulMeleeTarget;
 
             return new EntityInfo[] { Enspeller, Encharmer };
         }
@@ -374,7 +374,7 @@ namespace BraroVik.Recorders
 
             // pretty much guaranteed to be there - you have to have been attacking
             // the target until now!
-            Enspeller = Parse.Database.BrareniaLastSuccessfulMeleeHit;
+            Enspeller = Parse.Database.DvsLastSuccessfulMeleeHit;
             Encharmer = new EntityInfo(Parse, ParamValues[0], Enspeller.OppositeType);
 
             return new EntityInfo[] { Enspeller, Encharmer };
