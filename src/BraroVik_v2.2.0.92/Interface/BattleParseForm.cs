@@ -289,7 +289,7 @@ namespace BraroVik.Interface
         private void AutosizeAllColumns()
         {
             for (int i = 0; i < listViewStatParse.Columns.Count; ++i) {
-                listViewStatParse.Columns[i].Width = -2;
+                listViewStatParse.Columns[i].Width = TextRenderer.MeasureText(listViewStatParse.Columns[i].Text, listViewStatParse.Font).Width + 12;
             }
         }
 
