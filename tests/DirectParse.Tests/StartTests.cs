@@ -1,0 +1,28 @@
+using System.Linq;
+using System.Windows.Forms;
+using BraroVik;
+using BraroVik.Settings;
+using Xunit;
+
+namespace DirectParse.Tests
+{
+    public class StartTests
+    {
+        [Fact]
+        public void StartShowsTheViewsWithStatisticsAndRulesLoaded()
+        {
+            TreeView Tree = TestApp.Form.Controls.Find("treeView1", true).OfType<TreeView>().Single();
+            TreeNode Root = Tree.Nodes["ParseRoot"];
+            Assert.Equal("DirectParse 2.2.92", TestApp.Form.Text);
+            Assert.NotNull(Root.Nodes["NodeBattleParse"]);
+            Assert.NotNull(Root.Nodes["NodeLootParse"]);
+            Assert.NotNull(Tree.Nodes["NodeRawChat"]);
+            Assert.True(ParserApp.StatManager.StatDisplayCount > 30);
+            Assert.NotNull(ParserApp.StatManager.GetDisplayStatisticInfo("checkBoxMeleeTtl"));
+
+            ParseInstance Parse = TestApp.StartParse(ParseType.All);
+            Assert.NotNull(Parse.LogEntryParsers.GetEntries(20));
+            Assert.NotNull(Root.Nodes["NodeSalvage"]);
+        }
+    }
+}
