@@ -11,17 +11,17 @@ namespace DirectParse.Tests
         [Fact]
         public void StartShowsTheViewsWithStatisticsAndRulesLoaded()
         {
-            TreeView Tree = TestApp.Form.Controls.Find("treeView1", true).OfType<TreeView>().Single();
-            TreeNode Root = Tree.Nodes["ParseRoot"];
             Assert.Equal("DirectParse 2.2.92", TestApp.Form.Text);
-            Assert.NotNull(Root.Nodes["NodeBattleParse"]);
-            Assert.NotNull(Root.Nodes["NodeLootParse"]);
-            Assert.NotNull(Tree.Nodes["NodeRawChat"]);
             Assert.True(ParserApp.StatManager.StatDisplayCount > 30);
             Assert.NotNull(ParserApp.StatManager.GetDisplayStatisticInfo("checkBoxMeleeTtl"));
 
             ParseInstance Parse = TestApp.StartParse(ParseType.All);
             Assert.NotNull(Parse.LogEntryParsers.GetEntries(20));
+            TreeView Tree = TestApp.Form.Controls.Find("treeView1", true).OfType<TreeView>().Single();
+            TreeNode Root = Tree.Nodes["ParseRoot"];
+            Assert.NotNull(Root.Nodes["NodeBattleParse"]);
+            Assert.NotNull(Root.Nodes["NodeLootParse"]);
+            Assert.NotNull(Tree.Nodes["NodeRawChat"]);
             Assert.NotNull(Root.Nodes["NodeSalvage"]);
         }
     }
