@@ -126,7 +126,7 @@ namespace BraroVik.Interface
             this.checkBoxSalvage.TabIndex = 7;
             this.checkBoxSalvage.Text = "Salvage";
             this.checkBoxSalvage.UseVisualStyleBackColor = true;
-            this.checkBoxSalvage.Visible = false;
+            this.checkBoxSalvage.Visible = true;
             // 
             // checkBoxOutsideKills
             // 
