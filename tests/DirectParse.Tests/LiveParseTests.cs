@@ -58,13 +58,16 @@ namespace DirectParse.Tests
             TestApp.StartParse(ParseType.Battle);
             TestApp.Feed(
                 "20,Abc's ranged attack hits the Goblin Thug for 40 points of damage.",
+                "20,Abc's ranged attack hits the Goblin Thug for 30 points of damage.",
                 "20,Abc's ranged attack scores a critical hit!", "20,The Goblin Thug takes 80 points of damage.",
                 "21,Abc's ranged attack misses.");
 
-            Assert.Equal(1, Times(DamageType.Ranged, DamageModifier.Noncritical));
+            Assert.Equal(2, Times(DamageType.Ranged, DamageModifier.Noncritical));
             Assert.Equal(1, Times(DamageType.Ranged, DamageModifier.Critical));
             Assert.Equal(1, Times(DamageType.Ranged, DamageModifier.Evaded));
-            Assert.Equal(120, ParserApp.ActiveParse.Database.PhysAtkCalculateDamageTotal(TestApp.Player("Abc"), DamageType.Ranged));
+            Assert.Equal(150, ParserApp.ActiveParse.Database.PhysAtkCalculateDamageTotal(TestApp.Player("Abc"), DamageType.Ranged));
+            Guid CritPct = ParserApp.StatManager.GetDisplayStatisticInfo("checkBoxRangedCritPct").Guid;
+            Assert.StartsWith("33", ParserApp.StatManager.GetDisplayStatisticInstance(TestApp.Player("Abc"), CritPct).Calculate(ParserApp.ActiveParse));
         }
 
         [Fact]
