@@ -109,16 +109,13 @@ namespace DirectParse.Tests
             TestApp.Feed("44,The Goblin Smithy falls to the ground.");
             Assert.Equal(2, ParserApp.ActiveParse.Database.BtlCountBattles());
 
-            ParserApp.AppSettings.CountOutsideKills = true;
-            try
-            {
-                TestApp.Feed("44,The Goblin Smithy falls to the ground.");
-            }
-            finally
-            {
-                ParserApp.AppSettings.CountOutsideKills = false;
-            }
-            Assert.Equal(3, ParserApp.ActiveParse.Database.BtlCountBattles());
+            LocalSettings Settings = new LocalSettings(DataStore.FileMode.Create);
+            Settings.OutputDirectory = null;
+            Settings.ParseFlags = ParseType.Battle;
+            Settings.IncludeOutsideKills = true;
+            TestApp.Start(Settings);
+            TestApp.Feed("44,The Goblin Smithy falls to the ground.");
+            Assert.Equal(1, ParserApp.ActiveParse.Database.BtlCountBattles());
         }
 
         [Fact]

@@ -81,7 +81,7 @@ namespace BraroVik.Recorders
             EntityInfo Killed = Entities[1];
 
             //if this was "Killed by"...
-            if (Killer.ClearType == EntityType.Unknown && ParserApp.AppSettings.CountOutsideKills)
+            if (Killer.ClearType == EntityType.Unknown && Parse.Settings.IncludeOutsideKills)
             {
                 if (Killed.ClearType == EntityType.Enemy)
                 {
@@ -123,7 +123,7 @@ namespace BraroVik.Recorders
         {
             EntityInfo Killed = Entities[0];
 
-            if (ParserApp.AppSettings.CountOutsideKills)
+            if (Parse.Settings.IncludeOutsideKills)
             {
                 if (Killed.ClearType == EntityType.Enemy)
                 {
