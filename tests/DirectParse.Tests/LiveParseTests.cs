@@ -156,5 +156,40 @@ namespace DirectParse.Tests
             TestApp.Feed("20,Abc scores a critical hit!", "20,The Goblin Thug takes 70 points of damage.");
             Assert.Equal("105", Column.Calculate(ParserApp.ActiveParse));
         }
+
+        [Fact]
+        public void MeleeHitAndCritRatesFollowEachLineInTheBattleView()
+        {
+            TestApp.StartParse(ParseType.Battle);
+            TestApp.Feed("20,Abc hits the Goblin Thug for 35 points of damage.");
+            TestApp.Feed("20,Abc scores a critical hit!", "20,The Goblin Thug takes 70 points of damage.");
+            Assert.Equal(String.Format("{0:P}", 1.0), Column("checkBoxMeleeAcc"));
+
+            TestApp.Feed("21,Abc misses the Goblin Thug.");
+            Assert.Equal(String.Format("{0:P}", 2.0 / 3.0), Column("checkBoxMeleeAcc"));
+            Assert.Equal(String.Format("{0:P}", 0.5), Column("checkBoxCritPct"));
+        }
+
+        [Fact]
+        public void DefensiveRatesShareTheAttacksReceived()
+        {
+            TestApp.StartParse(ParseType.Battle);
+            TestApp.Feed("28,The Goblin Thug hits Abc for 20 points of damage.");
+            TestApp.Feed("29,The Goblin Thug misses Abc.", "29,The Goblin Thug misses Abc.");
+            TestApp.Feed("29,Abc parries the Goblin Thug's attack with his weapon.", "29,Abc parries the Goblin Thug's attack with his weapon.", "29,Abc parries the Goblin Thug's attack with his weapon.");
+            TestApp.Feed("28,The Goblin Thug's attack is countered by Abc. The Goblin Thug takes 35 points of damage.");
+            TestApp.Feed("29,1 of Abc's shadows absorbs the damage and disappears.", "29,Abc anticipates the attack.");
+
+            Assert.Equal(String.Format("{0:P}", 3.0 / 9.0), Column("checkBoxParryPct"));
+            Assert.Equal(String.Format("{0:P}", 2.0 / 9.0), Column("checkBoxEvadePct"));
+            Assert.Equal(String.Format("{0:P}", 1.0 / 9.0), Column("checkBoxCounterPct"));
+            Assert.Equal(String.Format("{0:P}", 0.5), Column("checkBoxAdjustedCounterPct"));
+        }
+
+        private static string Column(string Check)
+        {
+            Guid Stat = ParserApp.StatManager.GetDisplayStatisticInfo(Check).Guid;
+            return ParserApp.StatManager.GetDisplayStatisticInstance(TestApp.Player("Abc"), Stat).Calculate(ParserApp.ActiveParse);
+        }
     }
 }

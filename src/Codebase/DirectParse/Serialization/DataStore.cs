@@ -760,6 +760,8 @@ namespace BraroVik.Serialization {
                     else if (DamageType == DamageType.Ranged)
                         Guids = new Guid[] { Statistics.RawStatisticGuids.RangedNoncritDmgTtl, Statistics.RawStatisticGuids.RangedNoncritLow, Statistics.RawStatisticGuids.RangedNoncritHigh, Statistics.RawStatisticGuids.RangedNoncritCount};
                 }
+                else if (Modifier == DamageModifier.Evaded && DamageType == DamageType.Melee)
+                    _StatCache.ModifyStat<int>(PlayerGuid, Statistics.RawStatisticGuids.MeleeMissCount, AttackInfoRow.TimesUsed);
                 if (DamageType == DamageType.Special) {
                     if (Modifier == DamageModifier.AdditionalEffect)
                         _StatCache.ModifyStat<int>(PlayerGuid, Statistics.RawStatisticGuids.AddlEffDmgTtl, AttackInfoRow.TimesUsed);
