@@ -734,6 +734,7 @@ namespace BraroVik.Interface
             this.linkLabelMagicDefUnselect.TabIndex = 38;
             this.linkLabelMagicDefUnselect.TabStop = true;
             this.linkLabelMagicDefUnselect.Text = "Unselect All";
+            this.linkLabelMagicDefUnselect.LinkClicked += new LinkLabelLinkClickedEventHandler(this.linkLabelMagicDefUnselect_LinkClicked);
             // 
             // checkBoxMagicDmgCured
             // 
@@ -765,6 +766,7 @@ namespace BraroVik.Interface
             this.linkLabelMagicDefSelect.TabIndex = 37;
             this.linkLabelMagicDefSelect.TabStop = true;
             this.linkLabelMagicDefSelect.Text = "Select All";
+            this.linkLabelMagicDefSelect.LinkClicked += new LinkLabelLinkClickedEventHandler(this.linkLabelMagicDefSelect_LinkClicked);
             // 
             // groupBoxMeleeDefensive
             // 
@@ -835,6 +837,7 @@ namespace BraroVik.Interface
             this.linkLabelMeleeDefUnselect.TabIndex = 38;
             this.linkLabelMeleeDefUnselect.TabStop = true;
             this.linkLabelMeleeDefUnselect.Text = "Unselect All";
+            this.linkLabelMeleeDefUnselect.LinkClicked += new LinkLabelLinkClickedEventHandler(this.linkLabelMeleeDefUnselect_LinkClicked);
             // 
             // checkBoxAbsorbPct
             // 
@@ -855,6 +858,7 @@ namespace BraroVik.Interface
             this.linkLabelMeleeDefSelect.TabIndex = 37;
             this.linkLabelMeleeDefSelect.TabStop = true;
             this.linkLabelMeleeDefSelect.Text = "Select All";
+            this.linkLabelMeleeDefSelect.LinkClicked += new LinkLabelLinkClickedEventHandler(this.linkLabelMeleeDefSelect_LinkClicked);
             // 
             // checkBoxParryPct
             // 
@@ -1020,6 +1024,26 @@ namespace BraroVik.Interface
         private void linkLabelMeleeUnselect_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             SetAllChecks(groupBoxMelee, false);
+        }
+
+        private void linkLabelMeleeDefSelect_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            SetAllChecks(groupBoxMeleeDefensive, true);
+        }
+
+        private void linkLabelMeleeDefUnselect_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            SetAllChecks(groupBoxMeleeDefensive, false);
+        }
+
+        private void linkLabelMagicDefSelect_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            SetAllChecks(groupBoxMagicDefensive, true);
+        }
+
+        private void linkLabelMagicDefUnselect_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            SetAllChecks(groupBoxMagicDefensive, false);
         }
 
         private void ReportFieldSelector_Load(object sender, EventArgs e)
