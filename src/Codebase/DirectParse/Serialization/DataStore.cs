@@ -762,6 +762,8 @@ namespace BraroVik.Serialization {
                 }
                 else if (Modifier == DamageModifier.Evaded && DamageType == DamageType.Melee)
                     _StatCache.ModifyStat<int>(PlayerGuid, Statistics.RawStatisticGuids.MeleeMissCount, AttackInfoRow.TimesUsed);
+                else if (Modifier == DamageModifier.Evaded && DamageType == DamageType.Ranged)
+                    _StatCache.ModifyStat<int>(PlayerGuid, Statistics.RawStatisticGuids.RangedMissCount, AttackInfoRow.TimesUsed);
                 if (DamageType == DamageType.Special) {
                     if (Modifier == DamageModifier.AdditionalEffect)
                         _StatCache.ModifyStat<int>(PlayerGuid, Statistics.RawStatisticGuids.AddlEffDmgTtl, AttackInfoRow.TimesUsed);
