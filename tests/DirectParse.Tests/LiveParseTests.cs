@@ -50,6 +50,7 @@ namespace DirectParse.Tests
             Assert.Equal(1, Times(DamageType.Special, DamageModifier.Spikes));
             Assert.Equal(27, ParserApp.ActiveParse.Database.PhysAtkCalculateDamageTotal(TestApp.Player("Abc"), DamageType.Special, DamageModifier.AdditionalEffect));
             Assert.Equal(1, ParserApp.ActiveParse.Database.PlayerGetCount());
+            Assert.Equal("1 / 2", Column("checkBoxMeleeCritNoncrit"));
         }
 
         [Fact]
@@ -59,8 +60,11 @@ namespace DirectParse.Tests
             TestApp.Feed(
                 "20,Abc's ranged attack hits the Goblin Thug for 40 points of damage.",
                 "20,Abc's ranged attack hits the Goblin Thug for 30 points of damage.",
-                "20,Abc's ranged attack scores a critical hit!", "20,The Goblin Thug takes 80 points of damage.",
-                "21,Abc's ranged attack misses.");
+                "20,Abc's ranged attack scores a critical hit!", "20,The Goblin Thug takes 80 points of damage.");
+            Assert.Equal(String.Format("{0:P}", 1.0), Column("checkBoxRangedAcc"));
+            TestApp.Feed("21,Abc's ranged attack misses.");
+            Assert.Equal(String.Format("{0:P}", 0.75), Column("checkBoxRangedAcc"));
+            Assert.Equal("1 / 2", Column("checkBoxRangedCritNoncrit"));
 
             Assert.Equal(2, Times(DamageType.Ranged, DamageModifier.Noncritical));
             Assert.Equal(1, Times(DamageType.Ranged, DamageModifier.Critical));

@@ -9,8 +9,8 @@ namespace BraroVik.Calculators {
 		#region ITypedStatCalculator<double> Members
 
 		public double Calculate(int[] CritsNoncrits) {
-			int crits = CritsNoncrits[1];
-			int noncrits = CritsNoncrits[0];
+			int crits = CritsNoncrits[0];
+			int noncrits = CritsNoncrits[1];
 
 			if ((crits + noncrits) == 0)
 				return 0.0;
