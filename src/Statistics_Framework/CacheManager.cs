@@ -219,6 +219,7 @@ namespace BraroVik.Statistics
             foreach (DependentStatInstance i in _DependentStatInstances.Values)
             {
                 if (i.PlayerName.Equals(Player.EntityName, StringComparison.CurrentCultureIgnoreCase)
+                 && i.Template.DisplayInfo.CheckBoxName != null
                  && i.Template.DisplayInfo.CheckBoxName.Equals(CheckName, StringComparison.CurrentCultureIgnoreCase))
                 {
                     return i;

@@ -24,6 +24,7 @@ namespace DirectParse.Tests
         {
             TestApp.StartParse(ParseType.All);
             TestApp.Feed("20,Abc hits the Goblin Thug for 35 points of damage.", "36,Abc defeats the Goblin Thug.", "121,You find a beastcoin on the Goblin Thug.");
+            TestApp.Feed("36,Abc defeats the Bat.");
             Thread.Sleep(1500);
             string Folder = Path.Combine(Path.GetTempPath(), "DirectParseTests");
             string Target = Folder + "\\export.html";
@@ -43,6 +44,7 @@ namespace DirectParse.Tests
             Assert.Contains(">35<", Html);
             Assert.Contains("beastcoin", Html);
             Assert.Contains("Goblin Thug", Html);
+            Assert.DoesNotContain("rowspan=\"0\"", Html);
         }
 
         [Fact]

@@ -159,6 +159,22 @@ namespace DirectParse.Tests
 
             TestApp.Feed("20,Abc scores a critical hit!", "20,The Goblin Thug takes 70 points of damage.");
             Assert.Equal("105", Column.Calculate(ParserApp.ActiveParse));
+
+            // A player whose always-shown Name column is cached before the checked one.
+            EntityInfo Def = TestApp.Player("Def");
+            ParserApp.StatManager.GetDisplayStatisticInstance(Def, new Guid("{6BA1D292-AFCE-4D80-87B9-B06DEE9560A0}"));
+            DependentStatInstance DefColumn = ParserApp.StatManager.GetDisplayStatisticInstance(Def, MeleeTotal);
+            Assert.Same(DefColumn, ParserApp.StatManager.GetDisplayStatisticInstance(Def, "checkBoxMeleeTtl"));
+        }
+
+        [Fact]
+        public void AbilityColumnFollowsAnAbilityAfterASpellOfTheSameDamage()
+        {
+            TestApp.StartParse(ParseType.Battle);
+            TestApp.Feed("101,Abc casts Fire.", "101,The Goblin Thug takes 50 points of damage.");
+            Column("checkBoxAbilityTtl");
+            TestApp.Feed("101,Abc uses Jump.", "101,The Goblin Thug takes 50 points of damage.");
+            Assert.Equal("50", Column("checkBoxAbilityTtl"));
         }
 
         [Fact]

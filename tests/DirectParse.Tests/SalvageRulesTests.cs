@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using BraroVik.Salvage;
 using Xunit;
 
@@ -17,6 +18,20 @@ namespace DirectParse.Tests
             Assert.Equal("Warrior, Dark Knight", Entry.ToString());
             Assert.Equal(Entry.Jobs, new RuleEntry(Entry.ToString()).Jobs);
             Assert.Throws<ArgumentException>(() => new RuleEntry("Warrior, Chef"));
+        }
+
+        [Fact]
+        public void EditorLeftWithAnInvalidEntryCancelsTheEdit()
+        {
+            using (InPlaceEditor Editor = new InPlaceEditor(SalvageInfo.Cell.Incus))
+            {
+                bool Cancelled = false;
+                Editor.EditingAccepeted += Entry => Assert.Fail("An invalid entry is accepted.");
+                Editor.EditingCancelled += () => Cancelled = true;
+                Editor.Text = "Warrior, Chef";
+                typeof(InPlaceEditor).GetMethod("InPlaceEditor_Leave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Editor, new object[] { Editor, EventArgs.Empty });
+                Assert.True(Cancelled);
+            }
         }
 
         [Fact]

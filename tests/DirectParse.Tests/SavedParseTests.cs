@@ -43,6 +43,18 @@ namespace DirectParse.Tests
         }
 
         [Fact]
+        public void ContinuedParseSavesTheNewCountOfAKnownDugItem()
+        {
+            string File = SaveParse("dug", ParseType.All, "127,Abc digs and finds a pebble.");
+
+            ParserApp.Continue(File);
+            TestApp.Feed("127,Abc digs and finds a pebble.");
+            ParserApp.Stop(true);
+            ParserApp.Continue(File);
+            Assert.Equal(2, ParserApp.ActiveParse.Database.LootCountTotalDug("pebble"));
+        }
+
+        [Fact]
         public void ViewedParseRecomputesItsStatisticsFromItsChat()
         {
             string File = SaveParse("viewed", ParseType.All, "20,Abc hits the Goblin Thug for 35 points of damage.", "21,Abc misses the Goblin Thug.");

@@ -1,6 +1,9 @@
+using System;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using BraroVik;
+using BraroVik.Interface;
 using BraroVik.Settings;
 using Xunit;
 
@@ -23,6 +26,24 @@ namespace DirectParse.Tests
             Assert.NotNull(Root.Nodes["NodeLootParse"]);
             Assert.NotNull(Tree.Nodes["NodeRawChat"]);
             Assert.NotNull(Root.Nodes["NodeSalvage"]);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static WeakReference DisposedBattleView()
+        {
+            BattleParseForm Battle = new BattleParseForm(TestApp.Form);
+            Battle.Dispose();
+            return new WeakReference(Battle);
+        }
+
+        [Fact]
+        public void DisposedBattleViewIsReleased()
+        {
+            WeakReference Battle = DisposedBattleView();
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            GC.Collect();
+            Assert.False(Battle.IsAlive);
         }
     }
 }

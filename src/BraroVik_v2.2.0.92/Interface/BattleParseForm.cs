@@ -53,6 +53,8 @@ namespace BraroVik.Interface
 
             CountChangedCallback = null;
             ChangedCallback = null;
+            ParserApp.OnActiveParseChanged -= new ParserApp.ActiveParseChangedCallback(ParserApp_OnActiveParseChanged);
+            ParserApp.OnDisplaySettingsChanged -= new ParserApp.DisplaySettingsChangedCallback(BattleParseForm_DisplaySettingsChanged);
 
 
             base.Dispose(disposing);

@@ -28,6 +28,7 @@ namespace BraroVik.Interface
             {
                 components.Dispose();
             }
+            ParserApp.OnActiveParseChanged -= new ParserApp.ActiveParseChangedCallback(ParserApp_OnActiveParseChanged);
             base.Dispose(disposing);
         }
 
@@ -235,6 +236,7 @@ namespace BraroVik.Interface
             Serialization.ChatHistoryLine Line = ParserApp.ActiveParse.Database.RawChatGetLine(e.ItemIndex);
             if (Line == null)
             {
+                e.Item = new ListViewItem(new string[5]);
                 return;
             }
 

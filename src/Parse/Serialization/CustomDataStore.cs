@@ -455,7 +455,9 @@ namespace BraroVik.Serialization
             {
                 if (Enemy.Guid.Equals(EnemyID))
                 {
-                    return _EnemyKillCount[Enemy.Name];
+                    Int32 killCount;
+                    _EnemyKillCount.TryGetValue(Enemy.Name, out killCount);
+                    return killCount;
                 }
             }
             return 0;

@@ -304,7 +304,7 @@ namespace BraroVik.Interface
                     ///Write Enemy Name Row
                     string en = WebUtility.HtmlEncode(EnemyName);
                     Builder.AppendLine("\t\t\t<tr style=\"BACKGROUND-COLOR: #dae6ec\">");
-                    Builder.AppendLine(string.Format("\t\t\t\t<td bgcolor=\"#b8ced9\" rowspan=\"{0}\">{1}</td>", itemRows, en)); 
+                    Builder.AppendLine(string.Format("\t\t\t\t<td bgcolor=\"#b8ced9\" rowspan=\"{0}\">{1}</td>", Math.Max(itemRows, 1), en)); 
                     {
                         /// for each non-zero item, write item stuff with enemy name on the same line
                         bool firstRow = true;

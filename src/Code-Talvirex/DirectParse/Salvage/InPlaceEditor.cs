@@ -56,17 +56,25 @@ namespace BraroVik.Salvage
         private void InPlaceEditor_Leave(object sender, EventArgs e)
         {
             bool EntryAvailable = false;
+            RuleEntry Entry = null;
 
             if (textBoxEditor.Text != string.Empty)
             {
-                EntryAvailable = true;
+                try
+                {
+                    Entry = new RuleEntry(textBoxEditor.Text); // An invalid job specification cancels the edit.
+                    EntryAvailable = true;
+                }
+                catch (ArgumentException)
+                {
+                }
             }
 
             if (EntryAvailable)
             {
                 if (EditingAccepeted != null)
                 {
-                    EditingAccepeted(new RuleEntry(textBoxEditor.Text));
+                    EditingAccepeted(Entry);
                 }
             }
             else if (EditingCancelled != null)

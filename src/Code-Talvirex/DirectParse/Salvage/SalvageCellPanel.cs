@@ -36,6 +36,7 @@ namespace BraroVik.Salvage
             {
                 components.Dispose();
             }
+            ParserApp.OnActiveParseChanged -= new ParserApp.ActiveParseChangedCallback(ParserApp_OnActiveParseChanged);
             base.Dispose(disposing);
         }
 

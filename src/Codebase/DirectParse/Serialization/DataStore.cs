@@ -1756,8 +1756,10 @@ namespace BraroVik.Serialization {
             if (FileItem == null) {
                 FileItem = _Database.LootDug.AddLootDugRow(ItemName, 1);
                 _LazyUpdater.StatsUpdated++;
-            } else
+            } else {
                 FileItem.DiggingCount++;
+                _LazyUpdater.StatsUpdated++;
+            }
             if (_Parse.Events.OnItemsDugChanged != null)
                 _Parse.Events.OnItemsDugChanged();
         }
@@ -1767,8 +1769,10 @@ namespace BraroVik.Serialization {
             if (FileItem == null) {
                 FileItem = _Database.LootMined.AddLootMinedRow(ItemName, 1);
                 _LazyUpdater.StatsUpdated++;
-            } else
+            } else {
                 FileItem.MiningCount++;
+                _LazyUpdater.StatsUpdated++;
+            }
             if (_Parse.Events.OnItemsMinedChanged != null)
                 _Parse.Events.OnItemsMinedChanged();
         }

@@ -13,7 +13,7 @@ namespace BraroVik.Statistics
         public static readonly Guid RangedNoncritDmgTtl = new Guid("{A355C08E-AAC7-4ead-9EE1-12373BB8032A}");
         public static readonly Guid SkillDmgTtl = new Guid("{25D04DD4-D716-458a-88BA-51C635B16E0B}");
         public static readonly Guid SpellDmgTtl = new Guid("{C9E9773E-9B47-4eae-9862-62DD9D19EF81}");
-        public static readonly Guid AbilityDmgTtl = new Guid("{C9E9773E-9B47-4eae-9862-62DD9D19EF81}");
+        public static readonly Guid AbilityDmgTtl = new Guid("{A1386BE4-C6F3-4508-9D42-8A90BCAFE5A9}");
         public static readonly Guid AddlEffDmgTtl = new Guid("{FEED5858-8180-4f41-A071-4750380F0EAB}");
         public static readonly Guid SpikesDmgTtl = new Guid("{9091691F-2269-4a55-8CC2-ECE24A26DCE7}");
         public static readonly Guid CureTtl = new Guid("{739EB1E3-8D4B-4966-8659-5FEB0175F3BE}");

@@ -775,7 +775,7 @@ namespace BraroVik.Interface
         private void toolStripMenuItemReparseLog_Click(object sender, EventArgs e)
         {
             _LootParseForm = new LootParseForm();
-            _LootNode = _RootNode.Nodes["NodeLootParse"];
+            _LootNode = _RootNode.Nodes["NodeLootParse"] ?? _LootNode;
             _LootNode.Tag = new BraroVikTreeNodeInfo(_LootParseForm, null);
             SetToolstripStatusText(string.Empty);
             string[] logFileName = RequestLoadParseFileName("View Saved Parse", "Saved Parse Database (*.dpd)|*.dpd", false);

@@ -567,6 +567,7 @@ namespace BraroVik.Interface
                 ParserApp.ActiveParse.Events.OnItemMinedCountChanged -= ItemMinedCountChangedHandler;
                 ParserApp.ActiveParse.Events.OnItemsMinedChanged -= ItemMinedChangedHandler;
             }
+            ParserApp.OnActiveParseChanged -= ParserApp_OnActiveParseChanged;
 
             base.Dispose(disposing);
         }
