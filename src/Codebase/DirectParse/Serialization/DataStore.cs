@@ -1755,11 +1755,9 @@ namespace BraroVik.Serialization {
             BraroVik_SaveDataSet.LootDugRow FileItem = _Database.LootDug.FindByItemName(ItemName);
             if (FileItem == null) {
                 FileItem = _Database.LootDug.AddLootDugRow(ItemName, 1);
-                _LazyUpdater.StatsUpdated++;
-            } else {
+            } else
                 FileItem.DiggingCount++;
-                _LazyUpdater.StatsUpdated++;
-            }
+            _LazyUpdater.StatsUpdated++;
             if (_Parse.Events.OnItemsDugChanged != null)
                 _Parse.Events.OnItemsDugChanged();
         }
@@ -1768,11 +1766,9 @@ namespace BraroVik.Serialization {
             BraroVik_SaveDataSet.LootMinedRow FileItem = _Database.LootMined.FindByItemName(ItemName);
             if (FileItem == null) {
                 FileItem = _Database.LootMined.AddLootMinedRow(ItemName, 1);
-                _LazyUpdater.StatsUpdated++;
-            } else {
+            } else
                 FileItem.MiningCount++;
-                _LazyUpdater.StatsUpdated++;
-            }
+            _LazyUpdater.StatsUpdated++;
             if (_Parse.Events.OnItemsMinedChanged != null)
                 _Parse.Events.OnItemsMinedChanged();
         }
