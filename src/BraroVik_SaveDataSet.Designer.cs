@@ -57,44 +57,44 @@ namespace BraroVik {
             public event LootMinedRowChangeEventHandler LootMinedRowChanging {
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 add {
-                    this.bq += value;
+                    this.lootMinedRowChanging += value;
                 }
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 remove {
-                    this.bq -= value;
+                    this.lootMinedRowChanging -= value;
                 }
             }
 
             public event LootMinedRowChangeEventHandler LootMinedRowChanged {
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 add {
-                    this.br += value;
+                    this.lootMinedRowChanged += value;
                 }
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 remove {
-                    this.br -= value;
+                    this.lootMinedRowChanged -= value;
                 }
             }
 
             public event LootMinedRowChangeEventHandler LootMinedRowDeleting {
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 add {
-                    this.bs += value;
+                    this.lootMinedRowDeleting += value;
                 }
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 remove {
-                    this.bs -= value;
+                    this.lootMinedRowDeleting -= value;
                 }
             }
 
             public event LootMinedRowChangeEventHandler LootMinedRowDeleted {
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 add {
-                    this.bt += value;
+                    this.lootMinedRowDeleted += value;
                 }
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 remove {
-                    this.bt -= value;
+                    this.lootMinedRowDeleted -= value;
                 }
             }
 
@@ -175,32 +175,32 @@ namespace BraroVik {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
-                if ((this.br != null)) {
-                    this.br(this, new LootMinedRowChangeEvent(((LootMinedRow)(e.Row)), e.Action));
+                if ((this.lootMinedRowChanged != null)) {
+                    this.lootMinedRowChanged(this, new LootMinedRowChangeEvent(((LootMinedRow)(e.Row)), e.Action));
                 }
             }
 
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
-                if ((this.bq != null)) {
-                    this.bq(this, new LootMinedRowChangeEvent(((LootMinedRow)(e.Row)), e.Action));
+                if ((this.lootMinedRowChanging != null)) {
+                    this.lootMinedRowChanging(this, new LootMinedRowChangeEvent(((LootMinedRow)(e.Row)), e.Action));
                 }
             }
 
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
-                if ((this.bt != null)) {
-                    this.bt(this, new LootMinedRowChangeEvent(((LootMinedRow)(e.Row)), e.Action));
+                if ((this.lootMinedRowDeleted != null)) {
+                    this.lootMinedRowDeleted(this, new LootMinedRowChangeEvent(((LootMinedRow)(e.Row)), e.Action));
                 }
             }
 
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
-                if ((this.bs != null)) {
-                    this.bs(this, new LootMinedRowChangeEvent(((LootMinedRow)(e.Row)), e.Action));
+                if ((this.lootMinedRowDeleting != null)) {
+                    this.lootMinedRowDeleting(this, new LootMinedRowChangeEvent(((LootMinedRow)(e.Row)), e.Action));
                 }
             }
 

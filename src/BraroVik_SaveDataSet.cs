@@ -1775,13 +1775,13 @@ namespace BraroVik {
 
             private global::System.Data.DataColumn columnMiningCount;
 
-            private LootMinedRowChangeEventHandler bq;
+            private LootMinedRowChangeEventHandler lootMinedRowChanging;
 
-            private LootMinedRowChangeEventHandler br;
+            private LootMinedRowChangeEventHandler lootMinedRowChanged;
 
-            private LootMinedRowChangeEventHandler bs;
+            private LootMinedRowChangeEventHandler lootMinedRowDeleting;
 
-            private LootMinedRowChangeEventHandler bt;
+            private LootMinedRowChangeEventHandler lootMinedRowDeleted;
 
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public LootMinedDataTable() {
