@@ -13,8 +13,8 @@ namespace BraroVik.Calculators
         {
             int miss = Parse.Database.PhysAtkCalculateDamageTimesUsed(Player, DamageType.MeleeReceived, DamageModifier.Evaded);
             int strikes = Parse.Database.PhysAtkCalculateDamageTimesUsed(Player, DamageType.MeleeReceived);
-            int dmg_modded = Parse.Database.PhysAtkCalculateDamageTimesUsed(Player, DamageType.MeleeReceived, DamageModifier.Parried);
-            strikes = strikes - miss - dmg_modded;
+            int parried = Parse.Database.PhysAtkCalculateDamageTimesUsed(Player, DamageType.MeleeReceived, DamageModifier.Parried);
+            strikes = strikes - miss - parried;
             int intimidates = Parse.Database.PhysAtkCalculateDamageTimesUsed(Player, DamageType.MeleeReceived, DamageModifier.Intimidated);
             return new int[2] { intimidates, strikes };
         }
@@ -23,8 +23,8 @@ namespace BraroVik.Calculators
         {
             int miss = Parse.Database.PhysAtkCalculateDamageTimesUsed(Player, DamageType.MeleeReceived, DamageModifier.Evaded, EnemyName);
             int strikes = Parse.Database.PhysAtkCalculateDamageTimesUsed(Player, DamageType.MeleeReceived, EnemyName);
-            int dmg_modded = Parse.Database.PhysAtkCalculateDamageTimesUsed(Player, DamageType.MeleeReceived, DamageModifier.Parried, EnemyName);
-            strikes = strikes - miss - dmg_modded;
+            int parried = Parse.Database.PhysAtkCalculateDamageTimesUsed(Player, DamageType.MeleeReceived, DamageModifier.Parried, EnemyName);
+            strikes = strikes - miss - parried;
             int intimidates = Parse.Database.PhysAtkCalculateDamageTimesUsed(Player, DamageType.MeleeReceived, DamageModifier.Intimidated, EnemyName);
             return new int[2] { intimidates, strikes };
         }
@@ -33,8 +33,8 @@ namespace BraroVik.Calculators
         {
             int miss = Parse.Database.PhysAtkCalculateDamageTimesUsed(DamageType.MeleeReceived, DamageModifier.Evaded);
             int strikes = Parse.Database.PhysAtkCalculateDamageTimesUsed(DamageType.MeleeReceived);
-            int dmg_modded = Parse.Database.PhysAtkCalculateDamageTimesUsed(DamageType.MeleeReceived, DamageModifier.Parried);
-            strikes = strikes - miss - dmg_modded;
+            int parried = Parse.Database.PhysAtkCalculateDamageTimesUsed(DamageType.MeleeReceived, DamageModifier.Parried);
+            strikes = strikes - miss - parried;
             int intimidates = Parse.Database.PhysAtkCalculateDamageTimesUsed(DamageType.MeleeReceived, DamageModifier.Intimidated);
             return new int[2] { intimidates, strikes };
         }
@@ -43,8 +43,8 @@ namespace BraroVik.Calculators
         {
             int miss = Parse.Database.PhysAtkCalculateDamageTimesUsed(DamageType.MeleeReceived, DamageModifier.Evaded, EnemyName);
             int strikes = Parse.Database.PhysAtkCalculateDamageTimesUsed(DamageType.MeleeReceived, EnemyName);
-            int dmg_modded = Parse.Database.PhysAtkCalculateDamageTimesUsed(DamageType.MeleeReceived, DamageModifier.Parried, EnemyName);
-            strikes = strikes - miss - dmg_modded;
+            int parried = Parse.Database.PhysAtkCalculateDamageTimesUsed(DamageType.MeleeReceived, DamageModifier.Parried, EnemyName);
+            strikes = strikes - miss - parried;
             int intimidates = Parse.Database.PhysAtkCalculateDamageTimesUsed(DamageType.MeleeReceived, DamageModifier.Intimidated, EnemyName);
             return new int[2] { intimidates, strikes };
         }

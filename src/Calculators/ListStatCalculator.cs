@@ -15,26 +15,22 @@ namespace BraroVik.Calculators {
 
 		public string Calculate(ParseInstance Parse, EntityInfo Player) {
 			T[] vals = TypedCalculate(Parse, Player);
-			object[] vals2 = Array.ConvertAll<T, object>(vals, delegate(T Thing) { return Thing; });
-			return String.Format(_Format, vals2);
+			return String.Format(_Format, Array.ConvertAll<T, object>(vals, delegate(T Value) { return Value; }));
 		}
 
 		public string Calculate(ParseInstance Parse, EntityInfo Player, string EnemyName) {
 			T[] vals = TypedCalculate(Parse, Player, EnemyName);
-			object[] vals2 = Array.ConvertAll<T, object>(vals, delegate(T Thing) { return Thing; });
-			return String.Format(_Format, vals2);
+			return String.Format(_Format, Array.ConvertAll<T, object>(vals, delegate(T Value) { return Value; }));
 		}
 
 		public string CalculateTotal(ParseInstance Parse) {
 			T[] vals = TypedCalculateTotal(Parse); 
-			object[] vals2 = Array.ConvertAll<T, object>(vals, delegate(T Thing) { return Thing; });
-			return String.Format(_Format, vals2);
+			return String.Format(_Format, Array.ConvertAll<T, object>(vals, delegate(T Value) { return Value; }));
 		}
 
 		public string CalculateTotal(ParseInstance Parse, string EnemyName) {
 			T[] vals = TypedCalculateTotal(Parse, EnemyName); 
-			object[] vals2 = Array.ConvertAll<T, object>(vals, delegate(T Thing) { return Thing; });
-			return String.Format(_Format, vals2);
+			return String.Format(_Format, Array.ConvertAll<T, object>(vals, delegate(T Value) { return Value; }));
 		}
 
 		private string _Format;

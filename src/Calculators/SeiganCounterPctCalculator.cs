@@ -8,13 +8,13 @@ namespace BraroVik.Calculators
         {
             DataStore db = Parse.Database;
 
-            int FinalWCountered = db.PhysAtkCalculateDamageTimesUsed(Player, DamageType.MeleeReceived, DamageModifier.Anticipated);
+            int AnticipatedAndCountered = db.PhysAtkCalculateDamageTimesUsed(Player, DamageType.MeleeReceived, DamageModifier.Anticipated);
             int CounteredHits = db.PhysAtkCalculateDamageTimesUsed(Player, DamageType.Miss, DamageModifier.Counterattack);
 
-            FinalWCountered += CounteredHits;
+            AnticipatedAndCountered += CounteredHits;
 
             if (CounteredHits != 0)
-                return (double)CounteredHits / (double)FinalWCountered;
+                return (double)CounteredHits / (double)AnticipatedAndCountered;
             else
                 return 0.0;
         }
@@ -23,13 +23,13 @@ namespace BraroVik.Calculators
         {
             DataStore db = Parse.Database;
 
-            int FinalWCountered = db.PhysAtkCalculateDamageTimesUsed(Player, DamageType.MeleeReceived, DamageModifier.Anticipated, EnemyName);
+            int AnticipatedAndCountered = db.PhysAtkCalculateDamageTimesUsed(Player, DamageType.MeleeReceived, DamageModifier.Anticipated, EnemyName);
             int CounteredHits = db.PhysAtkCalculateDamageTimesUsed(Player, DamageType.Miss, DamageModifier.Counterattack, EnemyName);
             
-            FinalWCountered += CounteredHits;
+            AnticipatedAndCountered += CounteredHits;
 
             if (CounteredHits != 0)
-                return (double)CounteredHits / (double)FinalWCountered;
+                return (double)CounteredHits / (double)AnticipatedAndCountered;
             else
                 return 0.0;
         }
@@ -38,13 +38,13 @@ namespace BraroVik.Calculators
         {
             DataStore db = Parse.Database;
 
-            int FinalWCountered = db.PhysAtkCalculateDamageTimesUsed(DamageType.MeleeReceived, DamageModifier.Anticipated);
+            int AnticipatedAndCountered = db.PhysAtkCalculateDamageTimesUsed(DamageType.MeleeReceived, DamageModifier.Anticipated);
             int CounteredHits = db.PhysAtkCalculateDamageTimesUsed(DamageType.Miss, DamageModifier.Counterattack);
 
-            FinalWCountered += CounteredHits;
+            AnticipatedAndCountered += CounteredHits;
 
             if (CounteredHits != 0)
-                return (double)CounteredHits / (double)FinalWCountered;
+                return (double)CounteredHits / (double)AnticipatedAndCountered;
             else
                 return 0.0;
         }
@@ -53,13 +53,13 @@ namespace BraroVik.Calculators
         {
             DataStore db = Parse.Database;
 
-            int FinalWCountered = db.PhysAtkCalculateDamageTimesUsed(DamageType.MeleeReceived, DamageModifier.Anticipated, EnemyName);
+            int AnticipatedAndCountered = db.PhysAtkCalculateDamageTimesUsed(DamageType.MeleeReceived, DamageModifier.Anticipated, EnemyName);
             int CounteredHits = db.PhysAtkCalculateDamageTimesUsed(DamageType.Miss, DamageModifier.Counterattack, EnemyName);
 
-            FinalWCountered += CounteredHits;
+            AnticipatedAndCountered += CounteredHits;
 
             if (CounteredHits != 0)
-                return (double)CounteredHits / (double)FinalWCountered;
+                return (double)CounteredHits / (double)AnticipatedAndCountered;
             else
                 return 0.0;
         }

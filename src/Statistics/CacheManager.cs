@@ -185,11 +185,9 @@ namespace BraroVik.Statistics
             String name = String.Format("BraroVik.Calculators.{0}", CalculatorName);
             Type t = Type.GetType(name);
 
-            Type[] p = new Type[0];
-            ConstructorInfo cinfo = t.GetConstructor(p);
+            ConstructorInfo cinfo = t.GetConstructor(Type.EmptyTypes);
 
-            Object[] o = new Object[0];
-            return (cinfo.Invoke(o)) as IStatCalculator;
+            return (cinfo.Invoke(new Object[0])) as IStatCalculator;
         }
 
         /// <summary>
@@ -216,13 +214,13 @@ namespace BraroVik.Statistics
 
         public DependentStatInstance GetDisplayStatisticInstance(EntityInfo Player, String CheckName)
         {
-            foreach (DependentStatInstance i in _DependentStatInstances.Values)
+            foreach (DependentStatInstance instance in _DependentStatInstances.Values)
             {
-                if (i.PlayerName.Equals(Player.EntityName, StringComparison.CurrentCultureIgnoreCase)
-                 && i.Template.DisplayInfo.CheckBoxName != null
-                 && i.Template.DisplayInfo.CheckBoxName.Equals(CheckName, StringComparison.CurrentCultureIgnoreCase))
+                if (instance.PlayerName.Equals(Player.EntityName, StringComparison.CurrentCultureIgnoreCase)
+                 && instance.Template.DisplayInfo.CheckBoxName != null
+                 && instance.Template.DisplayInfo.CheckBoxName.Equals(CheckName, StringComparison.CurrentCultureIgnoreCase))
                 {
-                    return i;
+                    return instance;
                 }
             }
 
@@ -292,14 +290,14 @@ namespace BraroVik.Statistics
             // List of player names whose stats need to recalculate.
             // Fairly certain using the keys of a hash table is cheaper than doing
             // a check to see if it needs to exist.
-            Dictionary<String, Object> result = new Dictionary<string, Object>();
+            Dictionary<String, Object> playerNames = new Dictionary<string, Object>();
 
             foreach (DependentStatInstance instance in _DependentStatInstances.Values)
             {
                 if (instance.Template.DependsOn(Statistic.StatGuid))
                 {
                     instance.NeedsRecalculation = true;
-                    result[instance.PlayerName] = null;
+                    playerNames[instance.PlayerName] = null;
                 }
             }
 
@@ -308,7 +306,7 @@ namespace BraroVik.Statistics
                 // The parse wont currently tell us what to refresh, we need to do that inside
                 // the interface layer manually.  Have to invoke every time there is a change
                 // to the entity info collection.
-                foreach (string playerName in result.Keys)
+                foreach (string playerName in playerNames.Keys)
                 {
                     ParserApp.ActiveParse.Events.OnEntityChanged(playerName);
                 }
