@@ -12,36 +12,36 @@ namespace BraroVik.Recorders
             if (Entities[0] == null)
                 return;
 
-            string spell1 = Parse.Database.DvsLastSuccessfulCure;
-            short amount1 = short.Parse(ParamValues[1]);
+            string spell = Parse.Database.DvsLastSuccessfulCure;
+            short amount = short.Parse(ParamValues[1]);
 
-            EntityInfo player = Entities[0];
+            EntityInfo caster = Entities[0];
             EntityInfo target = Entities[1];
 
-            if (player.ClearType != EntityType.Player ||
+            if (caster.ClearType != EntityType.Player ||
                  target.ClearType != EntityType.Player ||
-                 amount1 == 0)
+                 amount == 0)
                 return;
 
-            Parse.Database.NamedAtkRegisterDamage(player, target, NamedDamageType.Cure, spell1, amount1);
+            Parse.Database.NamedAtkRegisterDamage(caster, target, NamedDamageType.Cure, spell, amount);
         }
 
         public override EntityInfo[] ResolveEntities(ParseInstance Parse, string[] ParamValues, AmbiguousEntityType TypeHint)
         {
-            EntityInfo info1, info2;
-            info1 = Parse.Database.DvsLastSuccessfulPlayerCure;
-            info2 = null;
+            EntityInfo caster, target;
+            caster = Parse.Database.DvsLastSuccessfulPlayerCure;
+            target = null;
 
             if (TypeHint == AmbiguousEntityType.Either)
             {
-                Parse.Database.ResolveEntityTypes(ParamValues[0], out info2);
+                Parse.Database.ResolveEntityTypes(ParamValues[0], out target);
 
-                return new EntityInfo[] { info1, info2 };
+                return new EntityInfo[] { caster, target };
             }
 
-            info2 = new EntityInfo(Parse, ParamValues[0], EntityType.Player);
+            target = new EntityInfo(Parse, ParamValues[0], EntityType.Player);
 
-            return new EntityInfo[] { info1, info2 };
+            return new EntityInfo[] { caster, target };
         }
     }
 }

@@ -9,33 +9,33 @@ namespace BraroVik.Recorders
 
         public override void RecordEntry(ParseInstance Parse, string[] ParamValues, EntityInfo[] Entities, uint ConversationThread)
         {
-            string spell1 = "Dread Spikes";
-            short amount1 = short.Parse(ParamValues[1]);
+            string spell = "Dread Spikes";
+            short amount = short.Parse(ParamValues[1]);
 
-            EntityInfo player = Entities[0];
-            EntityInfo enemy = Entities[1];
+            EntityInfo owner = Entities[0];
+            EntityInfo target = Entities[1];
 
-            if (player.ClearType != EntityType.Player)
+            if (owner.ClearType != EntityType.Player)
                 return;
 
-            Parse.Database.NamedAtkRegisterDamage(player, enemy, NamedDamageType.Magic, spell1, amount1);
+            Parse.Database.NamedAtkRegisterDamage(owner, target, NamedDamageType.Magic, spell, amount);
         }
 
         public override EntityInfo[] ResolveEntities(ParseInstance Parse, string[] ParamValues, AmbiguousEntityType TypeHint)
         {
-            EntityInfo info1, info2;
+            EntityInfo owner, target;
 
             if (TypeHint == AmbiguousEntityType.Either)
             {
-                Parse.Database.ResolveOpposingEntityTypes(ParamValues[0], ParamValues[2], out info1, out info2);
+                Parse.Database.ResolveOpposingEntityTypes(ParamValues[0], ParamValues[2], out owner, out target);
 
-                return new EntityInfo[] { info1, info2 };
+                return new EntityInfo[] { owner, target };
             }
 
-            info1 = new EntityInfo(Parse, ParamValues[0], TypeHint);
-            info2 = new EntityInfo(Parse, ParamValues[2], info1.OppositeType);
+            owner = new EntityInfo(Parse, ParamValues[0], TypeHint);
+            target = new EntityInfo(Parse, ParamValues[2], owner.OppositeType);
 
-            return new EntityInfo[] { info1, info2 };
+            return new EntityInfo[] { owner, target };
         }
     }
 }

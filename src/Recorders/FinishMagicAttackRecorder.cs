@@ -9,36 +9,36 @@ namespace BraroVik.Recorders
 
         public override void RecordEntry(ParseInstance Parse, string[] ParamValues, EntityInfo[] Entities, uint ConversationThread)
         {
-            string spell1 = ParamValues[1];
-            short amount1 = short.Parse(ParamValues[3]);
+            string spell = ParamValues[1];
+            short amount = short.Parse(ParamValues[3]);
 
             Parse.Database.RecordEntity(Entities[0]);
             Parse.Database.RecordEntity(Entities[1]);
 
-            EntityInfo enemy = Entities[0];
-            EntityInfo player = Entities[1];
+            EntityInfo caster = Entities[0];
+            EntityInfo target = Entities[1];
 
-            if (enemy.ClearType != EntityType.Player)
+            if (caster.ClearType != EntityType.Player)
                 return;
 
-            Parse.Database.NamedAtkRegisterDamage(enemy, player, NamedDamageType.Magic, spell1, amount1);
+            Parse.Database.NamedAtkRegisterDamage(caster, target, NamedDamageType.Magic, spell, amount);
         }
 
         public override EntityInfo[] ResolveEntities(ParseInstance Parse, string[] ParamValues, AmbiguousEntityType TypeHint)
         {
-            EntityInfo info1, info2;
+            EntityInfo caster, target;
 
             if (TypeHint == AmbiguousEntityType.Either)
             {
-                Parse.Database.ResolveOpposingEntityTypes(ParamValues[0], ParamValues[2], out info1, out info2);
+                Parse.Database.ResolveOpposingEntityTypes(ParamValues[0], ParamValues[2], out caster, out target);
 
-                return new EntityInfo[] { info1, info2 };
+                return new EntityInfo[] { caster, target };
             }
 
-            info1 = new EntityInfo(Parse, ParamValues[0], TypeHint);
-            info2 = new EntityInfo(Parse, ParamValues[2], info1.OppositeType);
+            caster = new EntityInfo(Parse, ParamValues[0], TypeHint);
+            target = new EntityInfo(Parse, ParamValues[2], caster.OppositeType);
 
-            return new EntityInfo[] { info1, info2 };
+            return new EntityInfo[] { caster, target };
         }
     }
 }

@@ -39,37 +39,37 @@ namespace BraroVik.Recorders
         public override void RecordEntry(ParseInstance Parse, string[] ParamValues, EntityInfo[] Entities, uint ConversationThread)
         {
             short DamageDealt = short.Parse(ParamValues[3]);
-            EntityInfo Counterer = Entities[0];
-            EntityInfo Parryer = Entities[1];
+            EntityInfo Attacker = Entities[0];
+            EntityInfo Counterer = Entities[1];
+            Parse.Database.RecordEntity(Attacker);
             Parse.Database.RecordEntity(Counterer);
-            Parse.Database.RecordEntity(Parryer);
 
-            if (Parryer.ClearType == EntityType.Player)
+            if (Counterer.ClearType == EntityType.Player)
             {
-                Parse.Database.PhysAtkRegisterDamage(Parryer, Counterer, DamageType.Melee, DamageModifier.Counterattack, DamageDealt);
+                Parse.Database.PhysAtkRegisterDamage(Counterer, Attacker, DamageType.Melee, DamageModifier.Counterattack, DamageDealt);
             }
-            else if (Counterer.ClearType == EntityType.Player)
+            else if (Attacker.ClearType == EntityType.Player)
             {
-                Parse.Database.PhysAtkRegisterDamage(Counterer, Parryer, DamageType.MeleeReceived, DamageModifier.Counterattack, DamageDealt);
+                Parse.Database.PhysAtkRegisterDamage(Attacker, Counterer, DamageType.MeleeReceived, DamageModifier.Counterattack, DamageDealt);
             }
         }
 
         public override EntityInfo[] ResolveEntities(ParseInstance Parse, string[] ParamValues, AmbiguousEntityType TypeHint)
         {
+            EntityInfo Attacker = null;
             EntityInfo Counterer = null;
-            EntityInfo Parryer = null;
 
             if (TypeHint == AmbiguousEntityType.Either)
             {
-                Parse.Database.ResolveOpposingEntityTypes(ParamValues[0], ParamValues[1], out Counterer, out Parryer);
+                Parse.Database.ResolveOpposingEntityTypes(ParamValues[0], ParamValues[1], out Attacker, out Counterer);
             }
             else
             {
-                Parryer = new EntityInfo(Parse, ParamValues[1], TypeHint);
-                Counterer = new EntityInfo(Parse, ParamValues[0], Parryer.OppositeType);
+                Counterer = new EntityInfo(Parse, ParamValues[1], TypeHint);
+                Attacker = new EntityInfo(Parse, ParamValues[0], Counterer.OppositeType);
             }
 
-            return new EntityInfo[] { Counterer, Parryer };
+            return new EntityInfo[] { Attacker, Counterer };
         }
     }
 
@@ -82,35 +82,35 @@ namespace BraroVik.Recorders
         public override void RecordEntry(ParseInstance Parse, string[] ParamValues, EntityInfo[] Entities, uint ConversationThread)
         {
             EntityInfo Retaliator = Entities[0];
-            EntityInfo Counterer = Entities[1];
+            EntityInfo Target = Entities[1];
             short DamageDealt = short.Parse(ParamValues[2]);
 
             if (Retaliator.ClearType == EntityType.Player)
             {
-                Parse.Database.PhysAtkRegisterDamage(Retaliator, Counterer, DamageType.Melee, DamageModifier.Retaliation, DamageDealt);
+                Parse.Database.PhysAtkRegisterDamage(Retaliator, Target, DamageType.Melee, DamageModifier.Retaliation, DamageDealt);
             }
-            else if (Counterer.ClearType == EntityType.Player)
+            else if (Target.ClearType == EntityType.Player)
             {
-                Parse.Database.PhysAtkRegisterDamage(Counterer, Retaliator, DamageType.MeleeReceived, DamageModifier.Retaliation, DamageDealt);
+                Parse.Database.PhysAtkRegisterDamage(Target, Retaliator, DamageType.MeleeReceived, DamageModifier.Retaliation, DamageDealt);
             }
         }
 
         public override EntityInfo[] ResolveEntities(ParseInstance Parse, string[] ParamValues, AmbiguousEntityType TypeHint)
         {
             EntityInfo Retaliator = null;
-            EntityInfo Counterer = null;
+            EntityInfo Target = null;
 
             if (TypeHint == AmbiguousEntityType.Either)
             {
-                Parse.Database.ResolveOpposingEntityTypes(ParamValues[0], ParamValues[1], out Retaliator, out Counterer);
+                Parse.Database.ResolveOpposingEntityTypes(ParamValues[0], ParamValues[1], out Retaliator, out Target);
             }
             else
             {
                 Retaliator = new EntityInfo(Parse, ParamValues[0], TypeHint);
-                Counterer = new EntityInfo(Parse, ParamValues[1], Retaliator.OppositeType);
+                Target = new EntityInfo(Parse, ParamValues[1], Retaliator.OppositeType);
             }
 
-            return new EntityInfo[] { Retaliator, Counterer };
+            return new EntityInfo[] { Retaliator, Target };
         }
     }
 
@@ -312,33 +312,33 @@ namespace BraroVik.Recorders
     {
         public override void RecordEntry(ParseInstance Parse, string[] ParamValues, EntityInfo[] Entities, uint ConversationThread)
         {
-            EntityInfo Enspeller = Entities[0];
-            EntityInfo Encharmer = Entities[1];
+            EntityInfo Attacker = Entities[0];
+            EntityInfo Target = Entities[1];
             short DamageDealt = short.Parse(ParamValues[0]);
 
-            if (Enspeller.ClearType == EntityType.Player)
+            if (Attacker.ClearType == EntityType.Player)
             {
-                Parse.Database.PhysAtkRegisterDamage(Enspeller, Encharmer, DamageType.Special, DamageModifier.AdditionalEffect, DamageDealt);
+                Parse.Database.PhysAtkRegisterDamage(Attacker, Target, DamageType.Special, DamageModifier.AdditionalEffect, DamageDealt);
             }
-            else if (Enspeller.ClearType == EntityType.Enemy)
+            else if (Attacker.ClearType == EntityType.Enemy)
             {
-                Parse.Database.PhysAtkRegisterDamage(Encharmer, Enspeller, DamageType.MeleeReceived, DamageModifier.AdditionalEffect, DamageDealt);
+                Parse.Database.PhysAtkRegisterDamage(Target, Attacker, DamageType.MeleeReceived, DamageModifier.AdditionalEffect, DamageDealt);
             }
         }
 
         public override EntityInfo[] ResolveEntities(ParseInstance Parse, string[] ParamValues, AmbiguousEntityType TypeHint)
         {
-            EntityInfo Enspeller = null;
-            EntityInfo Encharmer = null;
+            EntityInfo Attacker = null;
+            EntityInfo Target = null;
 
             // pretty much guaranteed to be thereyou have to have been
             // attacking the target until now!
             // this would be much more complex if there were more addtl dmg 
             // action types and also such longer waits like enspells
-            Enspeller = Parse.Database.DvsLastSuccessfulMeleeHit;
-            Encharmer = Parse.Database.DvsLastSuccessfulMeleeTarget;
+            Attacker = Parse.Database.DvsLastSuccessfulMeleeHit;
+            Target = Parse.Database.DvsLastSuccessfulMeleeTarget;
 
-            return new EntityInfo[] { Enspeller, Encharmer };
+            return new EntityInfo[] { Attacker, Target };
         }
     }
 
@@ -354,30 +354,30 @@ namespace BraroVik.Recorders
         public override void RecordEntry(ParseInstance Parse, string[] ParamValues, EntityInfo[] Entities, uint ConversationThread)
         {
             EntityInfo Enspeller = Entities[0];
-            EntityInfo Encharmer = Entities[1];
+            EntityInfo Target = Entities[1];
             short DamageDealt = short.Parse(ParamValues[1]);
 
             if (Enspeller.ClearType == EntityType.Player)
             {
-                Parse.Database.PhysAtkRegisterDamage(Enspeller, Encharmer, DamageType.Special, DamageModifier.AdditionalEffect, DamageDealt);
+                Parse.Database.PhysAtkRegisterDamage(Enspeller, Target, DamageType.Special, DamageModifier.AdditionalEffect, DamageDealt);
             }
-            else if (Encharmer.ClearType == EntityType.Player)
+            else if (Target.ClearType == EntityType.Player)
             {
-                Parse.Database.PhysAtkRegisterDamage(Encharmer, Enspeller, DamageType.MeleeReceived, DamageModifier.AdditionalEffect, DamageDealt);
+                Parse.Database.PhysAtkRegisterDamage(Target, Enspeller, DamageType.MeleeReceived, DamageModifier.AdditionalEffect, DamageDealt);
             }
         }
 
         public override EntityInfo[] ResolveEntities(ParseInstance Parse, string[] ParamValues, AmbiguousEntityType TypeHint)
         {
             EntityInfo Enspeller = null;
-            EntityInfo Encharmer = null;
+            EntityInfo Target = null;
 
             // pretty much guaranteed to be there - you have to have been attacking
             // the target until now!
             Enspeller = Parse.Database.DvsLastSuccessfulMeleeHit;
-            Encharmer = new EntityInfo(Parse, ParamValues[0], Enspeller.OppositeType);
+            Target = new EntityInfo(Parse, ParamValues[0], Enspeller.OppositeType);
 
-            return new EntityInfo[] { Enspeller, Encharmer };
+            return new EntityInfo[] { Enspeller, Target };
         }
     }
 
@@ -435,14 +435,14 @@ namespace BraroVik.Recorders
 
         public override void RecordEntry(ParseInstance Parse, string[] ParamValues, EntityInfo[] Entities, uint ConversationThread)
         {
-            EntityInfo Attacker = Entities[1];
-            EntityInfo Defender = Entities[0];
+            EntityInfo Defender = Entities[1];
+            EntityInfo Attacker = Entities[0];
 
-            if (Attacker.ClearType == EntityType.Player && Defender.ClearType == EntityType.Enemy)
+            if (Defender.ClearType == EntityType.Player && Attacker.ClearType == EntityType.Enemy)
             {
-                Parse.Database.RecordEntity(Defender);
                 Parse.Database.RecordEntity(Attacker);
-                Parse.Database.PhysAtkRegisterDamage(Attacker, Defender, DamageType.MeleeReceived, DamageModifier.Intimidated, 0);
+                Parse.Database.RecordEntity(Defender);
+                Parse.Database.PhysAtkRegisterDamage(Defender, Attacker, DamageType.MeleeReceived, DamageModifier.Intimidated, 0);
             }
         }
 

@@ -43,7 +43,7 @@ namespace BraroVik.Recorders
             }
 
             Skill = Skill + "miss";
-            if (Attacker.ClearType == 0)
+            if (Attacker.ClearType == EntityType.Player)
             {
                 Parse.Database.NamedAtkRegisterDamage(Attacker, Receiver, DamageType, Skill, -1);
             }

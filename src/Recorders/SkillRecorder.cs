@@ -47,7 +47,7 @@ namespace BraroVik.Recorders
                     break;
             }
 
-            if (Attacker.ClearType == 0)
+            if (Attacker.ClearType == EntityType.Player)
             {
                 Parse.Database.NamedAtkRegisterDamage(Attacker, Receiver, DamageType, Skill, Damage);
             }

@@ -20,11 +20,11 @@ namespace BraroVik.SAX
 			if (Name.Equals("manifestation", StringComparison.CurrentCultureIgnoreCase))
 			{
 				string Code = Attributes.GetAttributeFromName("code");
-				AmbiguousEntityType Entity = Utility.Enum<AmbiguousEntityType>.AssertParse(Attributes.GetAttributeFromName("entity"));
+				AmbiguousEntityType TypeHint = Utility.Enum<AmbiguousEntityType>.AssertParse(Attributes.GetAttributeFromName("entity"));
 				LogEntry.EntryStatus Status = (bool.Parse(Attributes.GetAttributeFromName("enabled")) ?
 					LogEntry.EntryStatus.Enabled : LogEntry.EntryStatus.Disabled);
 
-				EntryBuilder.AddManifestation(new LogEntryBuilder.EntryManifestation(byte.Parse(Code), Entity, Status));
+				EntryBuilder.AddManifestation(new LogEntryBuilder.EntryManifestation(byte.Parse(Code), TypeHint, Status));
 			}
 		}
 		public override void EndElement(string Name)

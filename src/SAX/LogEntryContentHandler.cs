@@ -24,8 +24,8 @@ namespace BraroVik.SAX
 			ChildHandlers.Add("stat-recorder", null);
 			ChildHandlers.Add("manifestations", null);
 
-			string FileName = Attributes.GetAttributeFromName("name");
-			Builder = new LogEntryBuilder(FileName);
+			string EntryName = Attributes.GetAttributeFromName("name");
+			Builder = new LogEntryBuilder(EntryName);
 		}
 
 		public override void StartElement(string Name, SAXAttributes Attributes)
@@ -54,8 +54,8 @@ namespace BraroVik.SAX
 			if (Name.Equals(BaseElement, StringComparison.CurrentCultureIgnoreCase) == true)
 			{
 				EntryBuilder.ToEntry();
-				foreach (var he in EntryBuilder.ToEntry())
-					Parent.AddLogEntry(he);
+				foreach (var Entry in EntryBuilder.ToEntry())
+					Parent.AddLogEntry(Entry);
 				
 				// Destroy the instance
 				Builder = null;

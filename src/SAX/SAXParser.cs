@@ -33,12 +33,12 @@ namespace BraroVik.SAX
                         if (xmlreader.NodeType == XmlNodeType.Element)
                         {
                             bool isEmptyElement = xmlreader.IsEmptyElement;
-                            String s = xmlreader.LocalName;
-                            m_ContentHandler.StartElement(s, new SAXAttributes(xmlreader));
+                            String ElementName = xmlreader.LocalName;
+                            m_ContentHandler.StartElement(ElementName, new SAXAttributes(xmlreader));
 
                             if (isEmptyElement)
                             {
-                                m_ContentHandler.EndElement(s);
+                                m_ContentHandler.EndElement(ElementName);
                             }
                         }
                         else if (xmlreader.NodeType == XmlNodeType.EndElement)

@@ -115,8 +115,7 @@ namespace BraroVik.Log.Builders
 
         public LogEntry[] ToEntry()
         {
-            LogEntry[] Entry = Array.ConvertAll(Manifestations.ToArray(), Manifestation => new LogEntry(Manifestation.Code, EntryName, Manifestation.Status, Manifestation.TypeHint, Parser, StatRecorder));
-            return Entry;
+            return Array.ConvertAll(Manifestations.ToArray(), Manifestation => new LogEntry(Manifestation.Code, EntryName, Manifestation.Status, Manifestation.TypeHint, Parser, StatRecorder));
         }
     }
 }

@@ -153,15 +153,15 @@ namespace BraroVik.Log.Parsers
             if (this.StatRecorder == null)
                 return;
 
-            var Coll = new List<string>(this.ParamOrder.Count);
+            var Values = new List<string>(this.ParamOrder.Count);
             foreach (string PName in this.ParamOrder)
             {
-                Coll.Add(this.ParamLookup[PName]);
+                Values.Add(this.ParamLookup[PName]);
             }
 
-            string[] EntityValues = Coll.ToArray();
-            EntityInfo[] Entities = this.StatRecorder.ResolveEntities(Parse, EntityValues, this._TypeHint);
-            this.StatRecorder.RecordEntry(Parse, EntityValues, Entities, this._ConversationThread);
+            string[] ParamValues = Values.ToArray();
+            EntityInfo[] Entities = this.StatRecorder.ResolveEntities(Parse, ParamValues, this._TypeHint);
+            this.StatRecorder.RecordEntry(Parse, ParamValues, Entities, this._ConversationThread);
             this.Commited = true;
         }
 
