@@ -207,11 +207,11 @@ namespace BraroVik.Serialization
 
         private Guid LookupGuidForEnemy(String EnemyName)
         {
-            foreach (UniqueNamedObject Player in _Enemies)
+            foreach (UniqueNamedObject Enemy in _Enemies)
             {
-                if (Player.Name == EnemyName)
+                if (Enemy.Name == EnemyName)
                 {
-                    return Player.Guid;
+                    return Enemy.Guid;
                 }
             }
             return Guid.Empty;
@@ -219,11 +219,11 @@ namespace BraroVik.Serialization
 
         private Guid LookupGuidForItem(String ItemName)
         {
-            foreach (UniqueNamedObject Player in _Items)
+            foreach (UniqueNamedObject Item in _Items)
             {
-                if (Player.Name == ItemName)
+                if (Item.Name == ItemName)
                 {
-                    return Player.Guid;
+                    return Item.Guid;
                 }
             }
             return Guid.Empty;

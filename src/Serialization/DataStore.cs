@@ -137,7 +137,7 @@ namespace BraroVik.Serialization {
                 //Restore settings from the file
                 int Parsetype;
                 Boolean Outsidekills, Zerohits;
-                Boolean HadValue = SettingReadInt("ParseFlags", out Parsetype, 31);
+                Boolean HadValue = SettingReadInt("ParseFlags", out Parsetype, (int)Settings.ParseType.All);
                 _Parse.Settings.ParseFlags = (Settings.ParseType)Parsetype;
                 if (!HadValue)
                     SettingWriteSetting("ParseFlags", (int)_Parse.Settings.ParseFlags);
@@ -1378,8 +1378,7 @@ namespace BraroVik.Serialization {
             String Statistic = String.Format("SUM({0})", _Database.NamedAttackData.TotalColumn.ColumnName);
             String Filter = String.Format("({0}='{1}')", 
                 _Database.NamedAttackData.PlayerIDColumn.ColumnName, PlayerRow.PlayerID);
-            int Total = NamedAtkComputeColumn(Statistic, Filter);
-            return Total;
+            return NamedAtkComputeColumn(Statistic, Filter);
         }
 
         public int NamedAtkCalculateDamageTotal(EntityInfo Player, String EnemyName) {
@@ -1388,8 +1387,7 @@ namespace BraroVik.Serialization {
             String Filter = String.Format("({0}='{1}') AND ({2}='{3}')", 
                 _Database.NamedAttackData.PlayerIDColumn.ColumnName, PlayerRow.PlayerID,
                 _Database.NamedAttackData.EnemyNameColumn.ColumnName, EnemyName.Replace("'", "''"));
-            int Total = NamedAtkComputeColumn(Statistic, Filter);
-            return Total;
+            return NamedAtkComputeColumn(Statistic, Filter);
         }
 
         public int NamedAtkCalculateDamageTotal(NamedDamageType DamageType) {
@@ -1537,8 +1535,7 @@ namespace BraroVik.Serialization {
 
         public ChatHistoryLine RawChatGetLine(int Index) {
             BraroVik_SaveDataSet.ChatLogRow SelectedRow = (BraroVik_SaveDataSet.ChatLogRow)_Database.ChatLog.Rows[Index];
-            ChatHistoryLine ChatLine = new ChatHistoryLine(SelectedRow.DateTime, SelectedRow.ChatCode, SelectedRow.Text, (uint)SelectedRow.LineNumber, (uint)SelectedRow.ConversationThread);
-            return ChatLine;
+            return new ChatHistoryLine(SelectedRow.DateTime, SelectedRow.ChatCode, SelectedRow.Text, (uint)SelectedRow.LineNumber, (uint)SelectedRow.ConversationThread);
         }
 
         public int RawChatCountLines() {
@@ -1591,8 +1588,7 @@ namespace BraroVik.Serialization {
         public int BtlCountBattles(Guid EnemyID) {
             string Filter = String.Format("{0}='{1}'", 
                 _Database.Battles.EnemyIDColumn.ColumnName, EnemyID);
-            DataRow[] Rows = _Database.Battles.Select(Filter);
-            return Rows.Length;
+            return _Database.Battles.Select(Filter).Length;
         }
 
         private int BtlComputeColumn(string Expression, string Filter) {
@@ -1630,10 +1626,9 @@ namespace BraroVik.Serialization {
         }
 
         public int LootCountTotalDrops(Guid ItemID) {
-            string Filter = String.Format("SUM({0})", _Database.LootData.DropCountColumn.ColumnName);
-            string Selector = String.Format("{0}='{1}'", _Database.LootData.ItemIDColumn.ColumnName, ItemID);
-            int DropCount = this.LootComputeColumn(Filter, Selector);
-            return DropCount;
+            string Expression = String.Format("SUM({0})", _Database.LootData.DropCountColumn.ColumnName);
+            string Filter = String.Format("{0}='{1}'", _Database.LootData.ItemIDColumn.ColumnName, ItemID);
+            return this.LootComputeColumn(Expression, Filter);
         }
         public int LootCountTotalDrops(Guid ItemID, Guid EnemyID) {
             string Filter = String.Format("{0}='{1}'", _Database.Battles.EnemyIDColumn.ColumnName, EnemyID);
@@ -1649,34 +1644,29 @@ namespace BraroVik.Serialization {
         }
 
         public int LootCountTotalDug(string ItemName) {
-            string Filter = String.Format("SUM({0})", _Database.LootDug.DiggingCountColumn.ColumnName);
-            string Selector = String.Format("{0}='{1}'", _Database.LootDug.ItemNameColumn.ColumnName, ItemName == null ? null : ItemName.Replace("'", "''"));
-            int DropCount = this.LootDugComputeColumn(Filter, Selector);
-            return DropCount;
+            string Expression = String.Format("SUM({0})", _Database.LootDug.DiggingCountColumn.ColumnName);
+            string Filter = String.Format("{0}='{1}'", _Database.LootDug.ItemNameColumn.ColumnName, ItemName == null ? null : ItemName.Replace("'", "''"));
+            return this.LootDugComputeColumn(Expression, Filter);
         }
         public int LootCountTotalMined(string ItemName) {
-            string Filter = String.Format("SUM({0})", _Database.LootMined.MiningCountColumn.ColumnName);
-            string Selector = String.Format("{0}='{1}'", _Database.LootMined.ItemNameColumn.ColumnName, ItemName == null ? null : ItemName.Replace("'", "''"));
-            int DropCount = this.LootMinedComputeColumn(Filter, Selector);
-            return DropCount;
+            string Expression = String.Format("SUM({0})", _Database.LootMined.MiningCountColumn.ColumnName);
+            string Filter = String.Format("{0}='{1}'", _Database.LootMined.ItemNameColumn.ColumnName, ItemName == null ? null : ItemName.Replace("'", "''"));
+            return this.LootMinedComputeColumn(Expression, Filter);
         }
 
         public int CountTotalDug() {
-            string Filter = String.Format("SUM({0})", _Database.LootDug.DiggingCountColumn.ColumnName);
-            int Count = this.LootDugComputeColumn(Filter, null);
-            return Count;
+            string Expression = String.Format("SUM({0})", _Database.LootDug.DiggingCountColumn.ColumnName);
+            return this.LootDugComputeColumn(Expression, null);
         }
         public int CountTotalMined() {
-            string Filter = String.Format("SUM({0})", _Database.LootMined.MiningCountColumn.ColumnName);
-            int Count = this.LootMinedComputeColumn(Filter, null);
-            return Count;
+            string Expression = String.Format("SUM({0})", _Database.LootMined.MiningCountColumn.ColumnName);
+            return this.LootMinedComputeColumn(Expression, null);
         }
 
         public int LootCountDropEvents(Guid ItemID) {
-            string Filter = String.Format("COUNT({0})", _Database.LootData.DropCountColumn.ColumnName);
-            string Selector = String.Format("{0}='{1}'", _Database.LootData.ItemIDColumn.ColumnName, ItemID);
-            int DropCount = this.LootComputeColumn(Filter, Selector);
-            return DropCount;
+            string Expression = String.Format("COUNT({0})", _Database.LootData.DropCountColumn.ColumnName);
+            string Filter = String.Format("{0}='{1}'", _Database.LootData.ItemIDColumn.ColumnName, ItemID);
+            return this.LootComputeColumn(Expression, Filter);
         }
         public int LootCountDropEvents(Guid ItemID, Guid EnemyID) {
             string Filter = String.Format("{0}='{1}'", _Database.Battles.EnemyIDColumn.ColumnName, EnemyID);

@@ -11,9 +11,9 @@ namespace BraroVik.Serialization
             _EnemyDrops = new Dictionary<string, KeyValuePair<int,int>>();
         }
 
-        public int CountDrops(string Item)
+        public int CountDrops(string Enemy)
         {
-            if (Item == null)
+            if (Enemy == null)
             {
                 int result = 0;
 
@@ -28,7 +28,7 @@ namespace BraroVik.Serialization
             {
                 KeyValuePair<int, int> info;
 
-                if (_EnemyDrops.TryGetValue(Item, out info))
+                if (_EnemyDrops.TryGetValue(Enemy, out info))
                 {
                     return info.Key;
                 }
@@ -37,9 +37,9 @@ namespace BraroVik.Serialization
             }
         }
 
-        public int CountDropEvents(string Item)
+        public int CountDropEvents(string Enemy)
         {
-            if (Item == null)
+            if (Enemy == null)
             {
                 int result = 0;
 
@@ -54,7 +54,7 @@ namespace BraroVik.Serialization
             {
                 KeyValuePair<int, int> info;
 
-                if (_EnemyDrops.TryGetValue(Item, out info))
+                if (_EnemyDrops.TryGetValue(Enemy, out info))
                 {
                     return info.Value;
                 }

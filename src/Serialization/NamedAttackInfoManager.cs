@@ -28,7 +28,7 @@ namespace BraroVik.Serialization
         {
             // Damage isn't specified by guid in this context, so compute the metrics for each guid.
             int nUses = 0, nDamage = 0;
-            short hi = -32768, lo = 32767;
+            short hi = Int16.MinValue, lo = Int16.MaxValue;
 
             foreach (NamedAttackInfo info in _AttackInfoList.Values)
             {

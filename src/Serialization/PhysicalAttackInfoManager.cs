@@ -13,8 +13,8 @@ namespace BraroVik.Serialization
             public DamageType DamageType;
             public DamageModifier Modifier;
             public int TotalDamage;
-            public short High = -32768;
-            public short Low = 32767;
+            public short High = Int16.MinValue;
+            public short Low = Int16.MaxValue;
             public int TimesUsed;
         }
 
@@ -42,7 +42,7 @@ namespace BraroVik.Serialization
         public object[] CalculateDamageLowAvgHigh(EntityInfo Attacker, DamageType? Type, DamageModifier? Modifier)
         {
             int nUses = 0, nDamage = 0;
-            short hi = -32768, lo = 32767;
+            short hi = Int16.MinValue, lo = Int16.MaxValue;
 
             foreach (PhysicalAttackInfo info in Matching(Attacker, Type, Modifier))
             {
