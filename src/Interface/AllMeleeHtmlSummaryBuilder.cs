@@ -164,22 +164,22 @@ namespace BraroVik.Interface
                 String.Format(
                 "\t\t\t\t<td bgcolor=\"#7cb1cb\">{0}</td>",
                 Player.EntityName));
-            DependentStatInstance InstanceInfo;
+            DependentStatInstance StatInstance;
             String Content;
             foreach (KeyValuePair<Guid, bool> Statistic in _Options)
             {
                 if (Statistic.Value == true)
                 {
-                    InstanceInfo = ParserApp.StatManager.GetDisplayStatisticInstance(Player, Statistic.Key);
-                    Content = InstanceInfo.Calculate(this._Parse);
+                    StatInstance = ParserApp.StatManager.GetDisplayStatisticInstance(Player, Statistic.Key);
+                    Content = StatInstance.Calculate(this._Parse);
                     Builder.AppendLine(
                         String.Format(
                         "\t\t\t\t\t<td bgcolor=\"#b8ced9\">{0}</td>",
                         Content));
                 }
             }
-            TotalCalculator InstanceGeneric = new TotalCalculator();
-            String Total = InstanceGeneric.Calculate(this._Parse, Player);
+            TotalCalculator Calculator = new TotalCalculator();
+            String Total = Calculator.Calculate(this._Parse, Player);
             Builder.AppendLine(
                 String.Format(
                 "\t\t\t\t\t<td style=\"BACKGROUND-COLOR: #dae6ec\">{0}",
@@ -201,22 +201,22 @@ namespace BraroVik.Interface
                 String.Format(
                 "\t\t\t\t<td bgcolor=\"#7cb1cb\">{0}</td>",
                 Player.EntityName));
-            DependentStatInstance InstanceInfo;
+            DependentStatInstance StatInstance;
             String Content;
             foreach (KeyValuePair<Guid, bool> Statistic in _Options)
             {
                 if (Statistic.Value == true)
                 {
-                    InstanceInfo = ParserApp.StatManager.GetDisplayStatisticInstance(Player, Statistic.Key);
-                    Content = InstanceInfo.Calculate(this._Parse, Row);
+                    StatInstance = ParserApp.StatManager.GetDisplayStatisticInstance(Player, Statistic.Key);
+                    Content = StatInstance.Calculate(this._Parse, Row);
                     Builder.AppendLine(
                         String.Format(
                         "\t\t\t\t\t<td bgcolor=\"#b8ced9\">{0}</td>",
                         Content));
                 }
             }
-            TotalCalculator InstanceGeneric = new TotalCalculator();
-            String Total = InstanceGeneric.Calculate(this._Parse, Player, Row.EnemyName);
+            TotalCalculator Calculator = new TotalCalculator();
+            String Total = Calculator.Calculate(this._Parse, Player, Row.EnemyName);
             Builder.AppendLine(
                 String.Format(
                 "\t\t\t\t\t<td style=\"BACKGROUND-COLOR: #dae6ec\">{0}",
@@ -271,8 +271,8 @@ namespace BraroVik.Interface
                         "\t\t\t\t<td bgcolor=\"#b8ced9\">{0}</td>",
                         Content));
             }
-            TotalCalculator InstanceGeneric = new TotalCalculator();
-            String Total = InstanceGeneric.Calculate(this._Parse, Player);
+            TotalCalculator Calculator = new TotalCalculator();
+            String Total = Calculator.Calculate(this._Parse, Player);
             Builder.AppendLine(
                 String.Format(
                     "\t\t\t\t\t<td style=\"BACKGROUND-COLOR: #dae6ec\">{0}",
@@ -304,8 +304,8 @@ namespace BraroVik.Interface
                         "\t\t\t\t<td bgcolor=\"#b8ced9\">{0}</td>",
                         Content));
             }
-            TotalCalculator InstanceGeneric = new TotalCalculator();
-            String Total = InstanceGeneric.Calculate(this._Parse, Player, Row.EnemyName);
+            TotalCalculator Calculator = new TotalCalculator();
+            String Total = Calculator.Calculate(this._Parse, Player, Row.EnemyName);
             Builder.AppendLine(
                 String.Format(
                     "\t\t\t\t\t<td style=\"BACKGROUND-COLOR: #dae6ec\">{0}",
@@ -337,8 +337,8 @@ namespace BraroVik.Interface
                         "\t\t\t\t<td>{0}</td>",
                         Content));
             }
-            TotalCalculator InstanceGeneric = new TotalCalculator();
-            String Total = InstanceGeneric.CalculateTotal(this._Parse);
+            TotalCalculator Calculator = new TotalCalculator();
+            String Total = Calculator.CalculateTotal(this._Parse);
             Builder.AppendLine(
                 "\t\t\t\t<td>");
             Builder.AppendLine(
@@ -374,8 +374,8 @@ namespace BraroVik.Interface
                         "\t\t\t\t<td>{0}</td>",
                         Content));
             }
-            TotalCalculator InstanceGeneric = new TotalCalculator();
-            String Total = InstanceGeneric.CalculateTotal(this._Parse, Row.EnemyName);
+            TotalCalculator Calculator = new TotalCalculator();
+            String Total = Calculator.CalculateTotal(this._Parse, Row.EnemyName);
             Builder.AppendLine(
                 "\t\t\t\t<td>");
             Builder.AppendLine(
@@ -414,8 +414,8 @@ namespace BraroVik.Interface
                             Content));
                 }
             }
-            TotalCalculator InstanceGeneric = new TotalCalculator();
-            String Total = InstanceGeneric.CalculateTotal(this._Parse);
+            TotalCalculator Calculator = new TotalCalculator();
+            String Total = Calculator.CalculateTotal(this._Parse);
             Builder.AppendLine(
                 "\t\t\t\t<td>");
             Builder.AppendLine(
@@ -454,8 +454,8 @@ namespace BraroVik.Interface
                             Content));
                 }
             }
-            TotalCalculator InstanceGeneric = new TotalCalculator();
-            String Total = InstanceGeneric.CalculateTotal(this._Parse, Row.EnemyName);
+            TotalCalculator Calculator = new TotalCalculator();
+            String Total = Calculator.CalculateTotal(this._Parse, Row.EnemyName);
             Builder.AppendLine(
                 "\t\t\t\t<td>");
             Builder.AppendLine(
@@ -467,54 +467,54 @@ namespace BraroVik.Interface
             Builder.AppendLine("\t\t\t</tr>");
         }
 
-        private void WritEntryRows(StringBuilder Builder)
+        private void WriteEntryRows(StringBuilder Builder)
         {
-            Int32 entryCount = _Parse.Database.BtlCountBattles();
+            Int32 battleCount = _Parse.Database.BtlCountBattles();
             Int32 playerCount = _Parse.Database.PlayerGetCount();
             Trace.WriteLineIf(
                 _UseTracing,
                 String.Format(
                 "AllMeleeHtmlSummaryBuilder writing entry rows for {0} player(s) and {1} battle(s).",
-                playerCount, entryCount));
-            if (entryCount == 0)
+                playerCount, battleCount));
+            if (battleCount == 0)
             {
                 WriteDefaultEntryRow(Builder);
                 return;
             }
-            EntityInfo InfoInstance;
+            EntityInfo Player;
             foreach (BraroVik_SaveDataSet.PlayersRow PlayerRow in _Parse.Database.Players)
             {
-                InfoInstance = new EntityInfo(_Parse, PlayerRow.PlayerName, EntityType.Player);
+                Player = new EntityInfo(_Parse, PlayerRow.PlayerName, EntityType.Player);
                 if (_UseDefault)
                 {
-                    WriteDefaultEntryRow(InfoInstance, Builder);
+                    WriteDefaultEntryRow(Player, Builder);
                 }
                 else
                 {
-                    WriteStandardEntryRow(InfoInstance, Builder);
+                    WriteStandardEntryRow(Player, Builder);
                 }
             }
         }
         private void WriteEnemyEntryRows(StringBuilder Builder, BraroVik_SaveDataSet.EnemiesRow EnemyRow)
         {
-            Int32 entryCount = _Parse.Database.BtlCountBattles(EnemyRow.EnemyID);
+            Int32 battleCount = _Parse.Database.BtlCountBattles(EnemyRow.EnemyID);
             Int32 playerCount = _Parse.Database.PlayerGetCount();
             Trace.WriteLineIf(
                 _UseTracing,
                 String.Format(
                 "AllMeleeEnemyHtmlSummaryBuilder writing entry rows for {0} player(s) and {1} battle(s).",
-                playerCount, entryCount));
-            EntityInfo InfoInstance;
+                playerCount, battleCount));
+            EntityInfo Player;
             foreach (BraroVik_SaveDataSet.PlayersRow PlayerRow in _Parse.Database.Players)
             {
-                InfoInstance = new EntityInfo(_Parse, PlayerRow.PlayerName, EntityType.Player);
+                Player = new EntityInfo(_Parse, PlayerRow.PlayerName, EntityType.Player);
                 if (_UseDefault)
                 {
-                    WriteDefaultEnemyEntryRow(InfoInstance, Builder, EnemyRow);
+                    WriteDefaultEnemyEntryRow(Player, Builder, EnemyRow);
                 }
                 else
                 {
-                    WriteStandardEnemyEntryRow(InfoInstance, Builder, EnemyRow);
+                    WriteStandardEnemyEntryRow(Player, Builder, EnemyRow);
                 }
             }
         }
@@ -536,7 +536,7 @@ namespace BraroVik.Interface
                     _UseTracing,
                     String.Format("AllMeleeHtmlSummaryBuilder writing default table."));
                 WriteDefaultHeadersRow(Builder);
-                this.WritEntryRows(Builder);
+                this.WriteEntryRows(Builder);
                 WriteDefaultTotalsRow(Builder);
             }
             else
@@ -545,7 +545,7 @@ namespace BraroVik.Interface
                     _UseTracing,
                     String.Format("AllMeleeHtmlSummaryBuilder writing non-default table."));
                 WriteStandardHeadersRow(Builder);
-                WritEntryRows(Builder);
+                WriteEntryRows(Builder);
                 WriteStandardTotalsRow(Builder);
             }
             Builder.AppendLine("\t\t</tbody>");

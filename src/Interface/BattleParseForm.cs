@@ -262,9 +262,9 @@ namespace BraroVik.Interface
                 }
 
                 for (int i = 0; i < OptionalColumns.Length; ++i) {
-                    var GuidTag = OptionalColumns[i].Tag as DependentStatTemplate;
+                    var Template = OptionalColumns[i].Tag as DependentStatTemplate;
                     bool IsOn = false;
-                    if (_OptionLookup.TryGetValue(GuidTag.Guid, out IsOn)) {
+                    if (_OptionLookup.TryGetValue(Template.Guid, out IsOn)) {
                         if (IsOn) {
                             listViewStatParse.Columns.Add(OptionalColumns[i]);
                         }
@@ -323,9 +323,7 @@ namespace BraroVik.Interface
         private void SetReportMode()
         {
             splitContainer1.Panel2.Controls.Add(_SummaryPanel);
-            string html = BuildHtmlSummary();
-
-            _SummaryPanel.HtmlText = html;
+            _SummaryPanel.HtmlText = BuildHtmlSummary();
             _SummaryPanel.Visible = true;
 
             splitContainer1.Panel2.Controls.Remove(listViewStatParse);
@@ -334,9 +332,7 @@ namespace BraroVik.Interface
         private void SetSummaryMode()
         {
             splitContainer1.Panel2.Controls.Add(_SummaryPanel);
-            string html = BuildHtmlSummary();
-
-            _SummaryPanel.HtmlText = html;
+            _SummaryPanel.HtmlText = BuildHtmlSummary();
             _SummaryPanel.Visible = true;
 
             splitContainer1.Panel2.Controls.Remove(listViewStatParse);

@@ -38,9 +38,7 @@ namespace BraroVik.Interface
                 ExportFileDialog.Title = "Export Html Parse";
                 ExportFileDialog.ValidateNames = true;
 
-                DialogResult Result = ExportFileDialog.ShowDialog();
-
-                if (Result == DialogResult.OK)
+                if (ExportFileDialog.ShowDialog() == DialogResult.OK)
                 {
                     textBoxExportFileName.Text = ExportFileDialog.FileName;
                 }
@@ -145,7 +143,7 @@ namespace BraroVik.Interface
                 StringBuilder SummaryBuilder = new StringBuilder();
                 foreach (IHtmlSummaryBuilder Builder in Builders)
                 {
-                    SummaryBuilder.Append(Builder.BuildSummary().ToString());
+                    SummaryBuilder.Append(Builder.BuildSummary());
                     SummaryBuilder.Append("<br/><br/>");
                 }
 

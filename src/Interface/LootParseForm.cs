@@ -197,7 +197,7 @@ namespace BraroVik.Interface
             if(!_HandleCreated) return;
 
             listViewLootParse.BeginInvoke(new System.EventHandler(
-                delegate(object e, EventArgs m)
+                delegate(object sender, EventArgs e)
                 {
                     this.listViewLootParse.VirtualListSize =
                         ParserApp.ActiveParse.Database.ItemGetCount();
@@ -215,7 +215,7 @@ namespace BraroVik.Interface
             if (!_HandleCreated) return;
 
             listViewDigParse.BeginInvoke(new System.EventHandler(
-                delegate(object e, EventArgs m)
+                delegate(object sender, EventArgs e)
                 {
                     this.listViewDigParse.VirtualListSize =
                         ParserApp.ActiveParse.Database.ItemsDugGetCount();
@@ -233,7 +233,7 @@ namespace BraroVik.Interface
             if (!_HandleCreated) return;
 
             listViewMineParse.BeginInvoke(new System.EventHandler(
-                delegate(object e, EventArgs m)
+                delegate(object sender, EventArgs e)
                 {
                     this.listViewMineParse.VirtualListSize =
                         ParserApp.ActiveParse.Database.ItemsMinedGetCount();
@@ -505,9 +505,9 @@ namespace BraroVik.Interface
                 ParserApp.ActiveParse.Database.ItemDugLookup(e.ItemIndex);
 
             int numDrops = ParserApp.ActiveParse.Database.LootCountTotalDug(itemRow.ItemName);
-            int totalBattles = ParserApp.ActiveParse.Database.CountTotalDug();
-            this.DiggingLabel.Text = "Total Items Dug: " + totalBattles;
-            double dropPct = (double)numDrops / (double)totalBattles;
+            int totalDug = ParserApp.ActiveParse.Database.CountTotalDug();
+            this.DiggingLabel.Text = "Total Items Dug: " + totalDug;
+            double dropPct = (double)numDrops / (double)totalDug;
             
                 
 
@@ -533,9 +533,9 @@ namespace BraroVik.Interface
                 ParserApp.ActiveParse.Database.ItemMinedLookup(e.ItemIndex);
 
             int numDrops = ParserApp.ActiveParse.Database.LootCountTotalMined(itemRow.ItemName);
-            int totalBattles = ParserApp.ActiveParse.Database.CountTotalMined();
+            int totalMined = ParserApp.ActiveParse.Database.CountTotalMined();
 
-            double dropPct = (double)numDrops / (double)totalBattles;
+            double dropPct = (double)numDrops / (double)totalMined;
 
 
 

@@ -150,17 +150,17 @@ namespace BraroVik.Interface
 
                 int totalBattles = _Parse.Database.BtlCountBattles();
                 int totalItems;
-                int totalDrops;
+                int numDropEvents;
                 double dropRate;
                 double avgDropsPerKill;
 
                 foreach (BraroVik_SaveDataSet.ItemsRow dr in _Parse.Database.Items)
                 {
                     totalItems = _Parse.Database.LootCountTotalDrops(dr.ItemID);
-                    totalDrops = _Parse.Database.LootCountDropEvents(dr.ItemID);
+                    numDropEvents = _Parse.Database.LootCountDropEvents(dr.ItemID);
                     dropRate = 0.0;
-                    if (totalBattles > 0) { dropRate = ((double)totalDrops) / totalBattles; }
-                    avgDropsPerKill = ((double)totalItems) / totalDrops;
+                    if (totalBattles > 0) { dropRate = ((double)numDropEvents) / totalBattles; }
+                    avgDropsPerKill = ((double)totalItems) / numDropEvents;
                     WriteLootRow(Builder, dr.ItemName, totalItems, dropRate, avgDropsPerKill);
                 }
             }
@@ -302,13 +302,12 @@ namespace BraroVik.Interface
                     }
 
                     ///Write Enemy Name Row
-                    string en = WebUtility.HtmlEncode(EnemyName);
                     Builder.AppendLine("\t\t\t<tr style=\"BACKGROUND-COLOR: #dae6ec\">");
-                    Builder.AppendLine(string.Format("\t\t\t\t<td bgcolor=\"#b8ced9\" rowspan=\"{0}\">{1}</td>", Math.Max(itemRows, 1), en)); 
+                    Builder.AppendLine(string.Format("\t\t\t\t<td bgcolor=\"#b8ced9\" rowspan=\"{0}\">{1}</td>", Math.Max(itemRows, 1), WebUtility.HtmlEncode(EnemyName))); 
                     {
                         /// for each non-zero item, write item stuff with enemy name on the same line
                         bool firstRow = true;
-                        int totalKills;
+                        int numDropEvents;
                         int totalItems;
                         double dropRate;
                         double avgDropsPerKill;
@@ -318,10 +317,10 @@ namespace BraroVik.Interface
                             if (totalItems > 0)
                             {
                                 if (firstRow == false) { Builder.AppendLine("\t\t\t<tr style=\"BACKGROUND-COLOR: #dae6ec\">"); }
-                                totalKills = _Parse.Database.LootCountDropEvents(dr.ItemID, EnemyID);
+                                numDropEvents = _Parse.Database.LootCountDropEvents(dr.ItemID, EnemyID);
                                 dropRate = 0.0;
-                                if (numBattles > 0) { dropRate = ((double)totalKills) / numBattles; }
-                                avgDropsPerKill = ((double)totalItems) / totalKills;
+                                if (numBattles > 0) { dropRate = ((double)numDropEvents) / numBattles; }
+                                avgDropsPerKill = ((double)totalItems) / numDropEvents;
                                 WriteItemRow(Builder, dr.ItemName, totalItems, numBattles, dropRate, avgDropsPerKill, firstRow);
                                 Builder.AppendLine("\t\t\t</tr>");
                                 firstRow = false;
@@ -413,10 +412,10 @@ namespace BraroVik.Interface
 
                 int numItems = _Parse.Database.LootCountTotalDrops(ItemID);
                 int numBattles = _Parse.Database.BtlCountBattles();
-                int numKills = _Parse.Database.LootCountDropEvents(ItemID);
+                int numDropEvents = _Parse.Database.LootCountDropEvents(ItemID);
                 double dropRate = 0.0;
-                if (numBattles > 0) { dropRate = ((double)numKills) / numBattles; }
-                double avgDropsPerKill = ((double)numItems) / numKills;
+                if (numBattles > 0) { dropRate = ((double)numDropEvents) / numBattles; }
+                double avgDropsPerKill = ((double)numItems) / numDropEvents;
 
                 Builder.AppendLine(string.Format("\t\t\t\t<td>{0}</td>", numItems.ToString()));
                 Builder.AppendLine(string.Format("\t\t\t\t<td>{0}</td>", numBattles.ToString()));

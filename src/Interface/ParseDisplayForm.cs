@@ -28,7 +28,7 @@ namespace BraroVik.Interface
         /// <summary>
         /// Panel used to display raw chat log data.
         /// </summary>
-        private RawChatLogPanel _RawChatForm;
+        private RawChatLogPanel _RawChatPanel;
 
 
         private SalvageCellPanel _SalvagePanel;
@@ -403,7 +403,7 @@ namespace BraroVik.Interface
             //Set up sub-form protocols for processing lines
             _BattleParseForm = new BattleParseForm(this);
             _LootParseForm = new LootParseForm();
-            _RawChatForm = new RawChatLogPanel();
+            _RawChatPanel = new RawChatLogPanel();
             _SalvagePanel = new SalvageCellPanel();
 
             //Set-up tooltips for menu items
@@ -422,7 +422,7 @@ namespace BraroVik.Interface
             _BattleNode = _RootNode.Nodes["NodeBattleParse"];
             _LootNode = _RootNode.Nodes["NodeLootParse"];
 
-            _RawChatNode.Tag = new BraroVikTreeNodeInfo(_RawChatForm, null);
+            _RawChatNode.Tag = new BraroVikTreeNodeInfo(_RawChatPanel, null);
             _BattleNode.Tag = new BraroVikTreeNodeInfo(_BattleParseForm, null);
             _LootNode.Tag = new BraroVikTreeNodeInfo(_LootParseForm, null);
             _SalvageNode = new TreeNode("Salvage") { Name = "NodeSalvage", Tag = new BraroVikTreeNodeInfo(_SalvagePanel, null) };
@@ -562,9 +562,9 @@ namespace BraroVik.Interface
             {
                 TreeNode tn = treeView1.Nodes["ParseRoot"].Nodes["NodeBattleParse"];
                 if (tn == null) return new Dictionary<Guid, bool>();
-                BraroVikTreeNodeInfo pnt = tn.Tag as BraroVikTreeNodeInfo;
-                if (pnt == null) return new Dictionary<Guid, bool>();
-                BattleParseForm bpf = pnt.Panel as BattleParseForm;
+                BraroVikTreeNodeInfo nodeInfo = tn.Tag as BraroVikTreeNodeInfo;
+                if (nodeInfo == null) return new Dictionary<Guid, bool>();
+                BattleParseForm bpf = nodeInfo.Panel as BattleParseForm;
                 if (bpf == null) return new Dictionary<Guid, bool>();
                 return bpf.SelectedOptions;
             }
@@ -573,9 +573,9 @@ namespace BraroVik.Interface
             {
                 TreeNode tn = treeView1.Nodes["ParseRoot"].Nodes["NodeBattleParse"];
                 if (tn == null) return;
-                BraroVikTreeNodeInfo pnt = tn.Tag as BraroVikTreeNodeInfo;
-                if (pnt == null) return;
-                BattleParseForm bpf = pnt.Panel as BattleParseForm;
+                BraroVikTreeNodeInfo nodeInfo = tn.Tag as BraroVikTreeNodeInfo;
+                if (nodeInfo == null) return;
+                BattleParseForm bpf = nodeInfo.Panel as BattleParseForm;
                 if (bpf == null) return;
                 bpf.SelectedOptions = new Dictionary<Guid, bool>(value);
             }
@@ -586,26 +586,24 @@ namespace BraroVik.Interface
         /// </summary>
         public void SelectReportFields()
         {
-            BraroVikTreeNodeInfo pn = (BraroVikTreeNodeInfo)treeView1.SelectedNode.Tag;
-            BattleParseForm form = (BattleParseForm)pn.Panel;
+            BraroVikTreeNodeInfo nodeInfo = (BraroVikTreeNodeInfo)treeView1.SelectedNode.Tag;
+            BattleParseForm form = (BattleParseForm)nodeInfo.Panel;
 
             using (ReportFieldSelector rfs = new ReportFieldSelector())
             {
-                Dictionary<Guid, bool> def = form.SelectedOptions;
-
-                rfs.Options = def;
+                rfs.Options = form.SelectedOptions;
 
                 DialogResult dr = rfs.ShowDialog();
 
-                Dictionary<Guid, bool> newdef = rfs.Options;
+                Dictionary<Guid, bool> newOptions = rfs.Options;
 
                 if (dr == DialogResult.OK)
                 {
-                    form.SelectedOptions = newdef;
+                    form.SelectedOptions = newOptions;
 
                     if (rfs.SetDefault)
                     {
-                        ParserApp.SaveOptions(newdef);
+                        ParserApp.SaveOptions(newOptions);
                     }
                 }
             }
@@ -754,8 +752,7 @@ namespace BraroVik.Interface
                 f.Title = DialogTitle;
                 f.Multiselect = Multiselect;
                 f.RestoreDirectory = true;
-                DialogResult dr = f.ShowDialog();
-                if (dr != DialogResult.OK)
+                if (f.ShowDialog() != DialogResult.OK)
                 {
                     return null;
                 }
@@ -778,12 +775,12 @@ namespace BraroVik.Interface
             _LootNode = _RootNode.Nodes["NodeLootParse"] ?? _LootNode;
             _LootNode.Tag = new BraroVikTreeNodeInfo(_LootParseForm, null);
             SetToolstripStatusText(string.Empty);
-            string[] logFileName = RequestLoadParseFileName("View Saved Parse", "Saved Parse Database (*.dpd)|*.dpd", false);
-            if (logFileName == null || logFileName.Length == 0)
+            string[] logFileNames = RequestLoadParseFileName("View Saved Parse", "Saved Parse Database (*.dpd)|*.dpd", false);
+            if (logFileNames == null || logFileNames.Length == 0)
             {
                 return;
             }
-            ParserApp.Reparse(logFileName[0]);
+            ParserApp.Reparse(logFileNames[0]);
         }
 
         private void toolStripMenuItemStopParse_Click(object sender, EventArgs e)
@@ -796,20 +793,19 @@ namespace BraroVik.Interface
         private void toolStripMenuItemContinueParse_Click(object sender, EventArgs e)
         {
             SetToolstripStatusText(string.Empty);
-            string[] logFileName = this.RequestLoadParseFileName("Continue Parse", "Saved Parse (*.dpd)|*.dpd", false);
-            if (logFileName == null || logFileName.Length == 0)
+            string[] logFileNames = this.RequestLoadParseFileName("Continue Parse", "Saved Parse (*.dpd)|*.dpd", false);
+            if (logFileNames == null || logFileNames.Length == 0)
             {
                 return;
             }
             ParserApp.Stop(true);
-            ParserApp.Continue(logFileName[0]);
+            ParserApp.Continue(logFileNames[0]);
         }
 
         private void startParsingToolStripMenuItem_Click(object sender, EventArgs e)
         {
             ParseFeaturesDialog dialog = new ParseFeaturesDialog();
-            DialogResult result = dialog.ShowDialog();
-            if (result != DialogResult.OK)
+            if (dialog.ShowDialog() != DialogResult.OK)
             {
                 return;
             }
@@ -818,8 +814,7 @@ namespace BraroVik.Interface
             if (!Directory.Exists(ls.OutputDirectory) && ls.OutputDirectory != null)
             {
                 string message = "The specified directory does not exist. Click 'OK' to create it.";
-                DialogResult MessResult = new BasicDialog(message) { Text = "No Directory Found" }.ShowDialog();
-                if (MessResult != DialogResult.OK)
+                if (new BasicDialog(message) { Text = "No Directory Found" }.ShowDialog() != DialogResult.OK)
                 {
                     startParsingToolStripMenuItem_Click(null, null);
                     return;
@@ -876,8 +871,7 @@ namespace BraroVik.Interface
         private void parseMenuToolStripMenuItem_MouseEnter(object sender, EventArgs e)
         {
             string tip;
-            bool found = _MenuItemToolTipLookup.TryGetValue(sender, out tip);
-            if (found)
+            if (_MenuItemToolTipLookup.TryGetValue(sender, out tip))
             {
                 this.SetToolstripStatusText(tip);
             }
@@ -943,8 +937,7 @@ namespace BraroVik.Interface
         private void editCurrentParseSettingsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             ParseFeaturesDialog pfd = new ParseFeaturesDialog(ParserApp.ActiveParse.Settings);
-            DialogResult dr = pfd.ShowDialog();
-            if (dr != DialogResult.OK)
+            if (pfd.ShowDialog() != DialogResult.OK)
             {
                 return;
             }

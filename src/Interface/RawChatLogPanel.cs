@@ -167,7 +167,7 @@ namespace BraroVik.Interface
         {
             InitializeComponent();
 
-            this.RawChatLineCountChangedCallback += new BraroVik.Serialization.DataStore.RawChatLineCountChangedCallback(ChatHistory_OnLineCountChanged);
+            this.RawChatLineCountChangedCallback += new BraroVik.Serialization.DataStore.RawChatLineCountChangedCallback(OnRawChatLineCountChanged);
             toolStripComboBoxViewMode.Items.Add(new FilterModeComboBoxItem("All Messages", Serialization.ChatHistoryFilterMode.All));
             toolStripComboBoxViewMode.SelectedIndex = 0;
             ParserApp.OnActiveParseChanged += new ParserApp.ActiveParseChangedCallback(ParserApp_OnActiveParseChanged);
@@ -203,7 +203,7 @@ namespace BraroVik.Interface
         {
         }
 
-        private void ChatHistory_OnLineCountChanged(Int32 NewLineCount)
+        private void OnRawChatLineCountChanged(Int32 NewLineCount)
         {
             this.listViewChat.VirtualListSize = NewLineCount;
         }

@@ -95,9 +95,9 @@ namespace BraroVik.Interface
             // there's a dependency that matches the display info name to the check box name.
             foreach (GroupBox groupBox in CheckGroups)
             {
-                foreach (Control checkBox in groupBox.Controls)
+                foreach (Control control in groupBox.Controls)
                 {
-                    CheckBox cb = checkBox as CheckBox;
+                    CheckBox cb = control as CheckBox;
                     if (cb != null)
                     {
                         cb.Tag = ParserApp.StatManager.GetDisplayStatisticInfo(cb.Name);
@@ -1056,9 +1056,9 @@ namespace BraroVik.Interface
             int optionsCount = 0;
             foreach (GroupBox groupBox in CheckGroups)
             {
-                foreach (Control checkBox in groupBox.Controls)
+                foreach (Control control in groupBox.Controls)
                 {
-                    CheckBox cb = checkBox as CheckBox;
+                    CheckBox cb = control as CheckBox;
                     if (cb != null && cb.Checked)
                     {
                         optionsCount++;
