@@ -169,8 +169,7 @@ namespace BraroVik
                     _PendingEntries.Add(ChatCode, new List<EntryParseData>());
                 }
 
-                var PendingEntryList = _PendingEntries[ChatCode];
-                PendingEntryList.Add(Parser);
+                _PendingEntries[ChatCode].Add(Parser);
             }
 
             return Parser;
@@ -193,12 +192,12 @@ namespace BraroVik
                 // Remove the chat recording setting, then reparse the text.
                 ParseType OriginalFlags = _ParseSettings.ParseFlags;
                 _ParseSettings.ParseFlags &= ~ParseType.RawChat; // Do not try to duplicate.
-                Database.RawChatScanLines(new ReparseLineDelegate(_ParseInstance_OnReparseLine));
+                Database.RawChatScanLines(new ReparseLineDelegate(Database_OnReparseLine));
                 _ParseSettings.ParseFlags = OriginalFlags;
             }
         }
 
-        private void _ParseInstance_OnReparseLine(string FullHeader, DateTime Time, byte ChatCode, string Text, UInt32 LineNumber, UInt32 ConversationThread)
+        private void Database_OnReparseLine(string FullHeader, DateTime Time, byte ChatCode, string Text, UInt32 LineNumber, UInt32 ConversationThread)
         {
             ProcessLine(FullHeader, Time, ChatCode, Text, LineNumber, ConversationThread);
         }
@@ -209,7 +208,7 @@ namespace BraroVik
             DataStore.DataType Cleared = DataStore.DataType.Everything;
             Cleared &= ~DataStore.DataType.RawChatLog;
             _Database.Clear(Cleared);
-            Database.RawChatScanLines(new ReparseLineDelegate(_ParseInstance_OnReparseLine));
+            Database.RawChatScanLines(new ReparseLineDelegate(Database_OnReparseLine));
         }
     }
 }

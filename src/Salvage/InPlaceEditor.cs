@@ -28,7 +28,7 @@ namespace BraroVik.Salvage
         }
 
         public event OnEditCancelledHandler EditingCancelled;
-        public event OnEditAcceptedHandler EditingAccepeted;
+        public event OnEditAcceptedHandler EditingAccepted;
 
         private void buttonBrowse_Click(object sender, EventArgs e)
         {
@@ -44,8 +44,7 @@ namespace BraroVik.Salvage
 
             using (JobChooserForm Form = new JobChooserForm(Entry))
             {
-                DialogResult Result = Form.ShowDialog();
-                if (Result == DialogResult.OK)
+                if (Form.ShowDialog() == DialogResult.OK)
                 {
                     Entry = new RuleEntry(Form.SelectedJobs);
                     textBoxEditor.Text = Entry.ToString();
@@ -72,9 +71,9 @@ namespace BraroVik.Salvage
 
             if (EntryAvailable)
             {
-                if (EditingAccepeted != null)
+                if (EditingAccepted != null)
                 {
-                    EditingAccepeted(Entry);
+                    EditingAccepted(Entry);
                 }
             }
             else if (EditingCancelled != null)
@@ -98,9 +97,9 @@ namespace BraroVik.Salvage
                     try
                     {
                         RuleEntry Entry = new RuleEntry(textBoxEditor.Text); // This will validate the string.
-                        if (EditingAccepeted != null)
+                        if (EditingAccepted != null)
                         {
-                            EditingAccepeted(Entry);
+                            EditingAccepted(Entry);
                         }
                     }
                     catch (Exception Except)

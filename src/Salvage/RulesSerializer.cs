@@ -67,8 +67,7 @@ namespace BraroVik.Salvage
 
             foreach (XmlNode ruleNode in rulesNodes)
             {
-                String s = ruleNode.Attributes["cell"].Value;
-                SalvageInfo.Cell cell = (SalvageInfo.Cell) Enum.Parse(typeof(SalvageInfo.Cell), s);
+                SalvageInfo.Cell cell = (SalvageInfo.Cell) Enum.Parse(typeof(SalvageInfo.Cell), ruleNode.Attributes["cell"].Value);
 
                 DistributionRule rule = new DistributionRule(cell);
                 XmlNodeList entryNodes = ruleNode.SelectNodes("entry");
@@ -90,10 +89,7 @@ namespace BraroVik.Salvage
 
             foreach (XmlNode jobNode in jobNodes)
             {
-                String s = jobNode.Attributes["name"].Value;
-                PlayerInfo.Job j = (PlayerInfo.Job)Enum.Parse(typeof(PlayerInfo.Job), s);
-
-                entry.AddJob(j);
+                entry.AddJob((PlayerInfo.Job)Enum.Parse(typeof(PlayerInfo.Job), jobNode.Attributes["name"].Value));
             }
 
             return entry;

@@ -300,7 +300,7 @@ namespace BraroVik.Salvage
             _EditedCell = (SalvageInfo.Cell)Item.Tag;
             _Editor = new InPlaceEditor(_EditedCell);
             _Editor.Bounds = new Rectangle(Item.Bounds.X + columnHeaderCell.Width, Item.Bounds.Y, columnHeaderRule.Width, _Editor.Height);
-            _Editor.EditingAccepeted += new InPlaceEditor.OnEditAcceptedHandler(Editor_EditingAccepted);
+            _Editor.EditingAccepted += new InPlaceEditor.OnEditAcceptedHandler(Editor_EditingAccepted);
             _Editor.EditingCancelled += new InPlaceEditor.OnEditCancelledHandler(EndEdit);
             listViewRules.Controls.Add(_Editor);
             _Editor.Focus();
@@ -323,7 +323,7 @@ namespace BraroVik.Salvage
             // Unhooked at once: the editor reports again when it loses the focus.
             InPlaceEditor Editor = _Editor;
             _Editor = null;
-            Editor.EditingAccepeted -= new InPlaceEditor.OnEditAcceptedHandler(Editor_EditingAccepted);
+            Editor.EditingAccepted -= new InPlaceEditor.OnEditAcceptedHandler(Editor_EditingAccepted);
             Editor.EditingCancelled -= new InPlaceEditor.OnEditCancelledHandler(EndEdit);
             this.BeginInvoke(new MethodInvoker(delegate
             {

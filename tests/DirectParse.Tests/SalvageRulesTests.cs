@@ -26,7 +26,7 @@ namespace DirectParse.Tests
             using (InPlaceEditor Editor = new InPlaceEditor(SalvageInfo.Cell.Incus))
             {
                 bool Cancelled = false;
-                Editor.EditingAccepeted += Entry => Assert.Fail("An invalid entry is accepted.");
+                Editor.EditingAccepted += Entry => Assert.Fail("An invalid entry is accepted.");
                 Editor.EditingCancelled += () => Cancelled = true;
                 Editor.Text = "Warrior, Chef";
                 typeof(InPlaceEditor).GetMethod("InPlaceEditor_Leave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Editor, new object[] { Editor, EventArgs.Empty });
