@@ -50,17 +50,18 @@ namespace BraroVik.BraroVik_SaveDataSetTableAdapters {
         /// Deletes all rows of the table in the save file.
         /// </summary>
         public virtual int ClearTable() {
-            global::System.Data.SqlServerCe.SqlCeCommand command = new global::System.Data.SqlServerCe.SqlCeCommand("DELETE FROM [" + this._tableName + "]", this._connection);
-            global::System.Data.ConnectionState previousConnectionState = this._connection.State;
-            if ((previousConnectionState != global::System.Data.ConnectionState.Open)) {
-                this._connection.Open();
-            }
-            try {
-                return command.ExecuteNonQuery();
-            }
-            finally {
-                if ((previousConnectionState == global::System.Data.ConnectionState.Closed)) {
-                    this._connection.Close();
+            using (global::System.Data.SqlServerCe.SqlCeCommand command = new global::System.Data.SqlServerCe.SqlCeCommand("DELETE FROM [" + this._tableName + "]", this._connection)) {
+                global::System.Data.ConnectionState previousConnectionState = this._connection.State;
+                if ((previousConnectionState != global::System.Data.ConnectionState.Open)) {
+                    this._connection.Open();
+                }
+                try {
+                    return command.ExecuteNonQuery();
+                }
+                finally {
+                    if ((previousConnectionState == global::System.Data.ConnectionState.Closed)) {
+                        this._connection.Close();
+                    }
                 }
             }
         }

@@ -135,7 +135,7 @@ namespace BraroVik.Serialization
 
             // For statistical purpose, we only need to keep the last 10K at the most.
             int LineCount = _History.Count;
-            _LineCountCache[ChatHistoryFilterMode.All] = LineCount;
+            _LineCountCache[ChatHistoryFilterMode.All] = Math.Min(LineCount, 10000);
             if (LineCount > 10000)
             {
                 // Too big, toss.

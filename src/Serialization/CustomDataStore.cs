@@ -124,6 +124,11 @@ namespace BraroVik.Serialization
             _Players.Clear();
             _Enemies.Clear();
             _Items.Clear();
+            _EnemyKillCount.Clear();
+            _ChatHistory.Clear();
+            _PhysicalAttackInfoManager = new PhysicalAttackInfoManager();
+            _NamedAttackInfoManager = new NamedAttackInfoManager();
+            _EnemyStatistics = new EnemyStatisticsManager();
         }
 
         public Boolean TryClarifyEntityType(AmbiguousEntityType UnclearType, String EntityName, out EntityType ClearType)

@@ -417,6 +417,9 @@ namespace BraroVik.Serialization {
                     lootMinedAdapter.ClearTable();
                 }
             }
+            if ((Flags & DataType.Salvage) == DataType.Salvage && _SalvageCells != null) {
+                _SalvageCells.Clear();
+            }
         }
 
         /// <summary>
@@ -550,6 +553,7 @@ namespace BraroVik.Serialization {
             BraroVik_SaveDataSet.ParseSettingsRow Setting = _Database.ParseSettings.FindBySettingName(SettingName);
             if (Setting == null)
                 Setting = _Database.ParseSettings.AddParseSettingsRow(SettingName, null, 0, Value);
+            Setting.BoolValue = Value;
             Setting["IntValue"] = DBNull.Value;
             Setting["StringValue"] = DBNull.Value;
             if (_LogToFile)
@@ -560,6 +564,7 @@ namespace BraroVik.Serialization {
             BraroVik_SaveDataSet.ParseSettingsRow Setting = _Database.ParseSettings.FindBySettingName(SettingName);
             if (Setting == null)
                 Setting = _Database.ParseSettings.AddParseSettingsRow(SettingName, Value, 0, false);
+            Setting.StringValue = Value;
             Setting["IntValue"] = DBNull.Value;
             Setting["BoolValue"] = DBNull.Value;
             if (_LogToFile)
@@ -570,6 +575,7 @@ namespace BraroVik.Serialization {
             BraroVik_SaveDataSet.ParseSettingsRow Setting = _Database.ParseSettings.FindBySettingName(SettingName);
             if (Setting == null)
                 Setting = _Database.ParseSettings.AddParseSettingsRow(SettingName, null, Value, false);
+            Setting.IntValue = Value;
             Setting["BoolValue"] = DBNull.Value;
             Setting["StringValue"] = DBNull.Value;
             if (_LogToFile)

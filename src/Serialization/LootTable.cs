@@ -18,7 +18,7 @@ namespace BraroVik.Serialization
         {
             get
             {
-                Int16 total = 0;
+                Int32 total = 0;
                 foreach (KeyValuePair<string, Int16> pair in _Loot)
                 {
                     total += pair.Value;

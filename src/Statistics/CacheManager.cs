@@ -381,7 +381,7 @@ namespace BraroVik.Statistics
 
             public override int GetHashCode()
             {
-                return _Player.EntityName.GetHashCode() 
+                return StringComparer.CurrentCultureIgnoreCase.GetHashCode(_Player.EntityName) 
                     ^ _StatGuid.GetHashCode();
             }
         }

@@ -6,7 +6,7 @@ namespace System.Data.SqlServerCe {
     /// <summary>
     /// An SQL statement run on a save file.
     /// </summary>
-    public sealed class SqlCeCommand {
+    public sealed class SqlCeCommand : IDisposable {
         internal readonly SqliteCommand Command;
 
         public SqlCeCommand(string CommandText, SqlCeConnection Connection) {
@@ -15,6 +15,10 @@ namespace System.Data.SqlServerCe {
 
         public int ExecuteNonQuery() {
             return Command.ExecuteNonQuery();
+        }
+
+        public void Dispose() {
+            Command.Dispose();
         }
     }
 }

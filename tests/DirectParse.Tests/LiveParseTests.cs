@@ -159,6 +159,7 @@ namespace DirectParse.Tests
 
             TestApp.Feed("20,Abc scores a critical hit!", "20,The Goblin Thug takes 70 points of damage.");
             Assert.Equal("105", Column.Calculate(ParserApp.ActiveParse));
+            Assert.Same(Column, ParserApp.StatManager.GetDisplayStatisticInstance(TestApp.Player("ABC"), MeleeTotal));
 
             // A player whose always-shown Name column is cached before the checked one.
             EntityInfo Def = TestApp.Player("Def");

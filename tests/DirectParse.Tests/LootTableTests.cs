@@ -21,6 +21,10 @@ namespace DirectParse.Tests
             Assert.Equal(0, Second.CountItems("Gil"));
             Assert.Equal(2, Second.ItemCount);
             Assert.Equal(6, Second.TotalItemCount);
+
+            Second.AddItems("Beastcoin", 20000);
+            Second.AddItems("Yagudo Bead", 20000);
+            Assert.Equal(40006, Second.TotalItemCount);
         }
     }
 }
