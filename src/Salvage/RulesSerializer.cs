@@ -14,16 +14,22 @@ namespace BraroVik.Salvage
         public void Serialize(List<DistributionRule> Rules, String FileName)
         {
             XmlWriter writer = XmlWriter.Create(FileName);
-            writer.WriteStartElement("salvage-rules");
-
-            foreach (DistributionRule rule in Rules)
+            try
             {
-                SerializeSingleRule(writer, rule);
-            }
+                writer.WriteStartElement("salvage-rules");
 
-            writer.WriteEndElement();
-            writer.Flush();
-            writer.Close();
+                foreach (DistributionRule rule in Rules)
+                {
+                    SerializeSingleRule(writer, rule);
+                }
+
+                writer.WriteEndElement();
+                writer.Flush();
+            }
+            finally
+            {
+                writer.Close();
+            }
         }
 
         private void SerializeSingleRule(XmlWriter Writer, DistributionRule Rule)

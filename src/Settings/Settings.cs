@@ -307,21 +307,26 @@ namespace BraroVik.Settings
 			// Not using 'using' statement b/c I'm doing manual flushing
 			StreamWriter FileWriter = new StreamWriter(FileName, false);
 			XmlTextWriter XmlWriter = new XmlTextWriter(FileWriter);
-			
-			// Write the header
-			XmlWriter.WriteStartElement("SETTINGS");
+			try
+			{
+				// Write the header
+				XmlWriter.WriteStartElement("SETTINGS");
 
-			// Write the settings	
-			WriteWindowSettings(XmlWriter, DisplayForm);
-			WriteBattleFields(XmlWriter, Options);
-			WriteGlobalSettings(XmlWriter);
+				// Write the settings	
+				WriteWindowSettings(XmlWriter, DisplayForm);
+				WriteBattleFields(XmlWriter, Options);
+				WriteGlobalSettings(XmlWriter);
 
-			// End the settings element
-			XmlWriter.WriteEndElement(); 
+				// End the settings element
+				XmlWriter.WriteEndElement(); 
 			
-			// Make sure everything is flushed to the disk
-			XmlWriter.Flush();
-			XmlWriter.Close();
+				// Make sure everything is flushed to the disk
+				XmlWriter.Flush();
+			}
+			finally
+			{
+				XmlWriter.Close();
+			}
 		}
 	}
 }
