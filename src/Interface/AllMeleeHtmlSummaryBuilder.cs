@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using BraroVik;
@@ -236,7 +237,7 @@ namespace BraroVik.Interface
                     "\t\t\t\t<td bgcolor=\"#b8ced9\">");
             Builder.AppendLine(
                     "\t\t\t\t</td>");
-            for (Int32 i = 0; i < _DefaultCheckNames.Length; i++)
+            for (Int32 i = 0; i < (_UseDefault ? _DefaultCheckNames.Length : _Options.Count(Statistic => Statistic.Value)); i++)
             {
                 Builder.AppendLine(
                     "\t\t\t\t<td></td>");

@@ -33,6 +33,10 @@ namespace BraroVik.Interface
                 components.Dispose();
             }
 
+            if (disposing) {
+                _SummaryPanel.Dispose();
+            }
+
             foreach (var h in OptionalColumns) {
                 h.Dispose();
             }

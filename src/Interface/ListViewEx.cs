@@ -10,7 +10,7 @@ namespace BraroVik.Interface
         private struct NMHDR
         {
             public IntPtr hwndFrom;
-            public Int32 idFrom;
+            public IntPtr idFrom;
             public Int32 code;
         }// NMHDR
 

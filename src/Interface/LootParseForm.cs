@@ -91,6 +91,7 @@ namespace BraroVik.Interface
 
 
             this.HandleCreated += new EventHandler(LootParseForm_HandleCreated);
+            this.HandleDestroyed += delegate(object sender, EventArgs e) { _HandleCreated = false; };
         }
 
         void ParserApp_OnActiveParseChanged(ParseInstance OldParse, ParseInstance NewParse)
@@ -373,7 +374,7 @@ namespace BraroVik.Interface
         private void SetMiningMode()
         {
             this.splitContainer1.Panel2.Controls.Add(this.listViewMineParse);
-            this.listViewDigParse.Visible = true;
+            this.listViewMineParse.Visible = true;
 
             this.splitContainer1.Panel2.Controls.Remove(_SummaryPanel);
             this.splitContainer1.Panel2.Controls.Remove(this.listViewLootParse);
@@ -554,6 +555,11 @@ namespace BraroVik.Interface
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+
+            if (disposing)
+            {
+                _SummaryPanel.Dispose();
             }
 
             if (ParserApp.ActiveParse != null)

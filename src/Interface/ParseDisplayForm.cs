@@ -771,6 +771,10 @@ namespace BraroVik.Interface
 
         private void toolStripMenuItemReparseLog_Click(object sender, EventArgs e)
         {
+            if (_LootParseForm.Parent == null)
+            {
+                _LootParseForm.Dispose();
+            }
             _LootParseForm = new LootParseForm();
             _LootNode = _RootNode.Nodes["NodeLootParse"] ?? _LootNode;
             _LootNode.Tag = new BraroVikTreeNodeInfo(_LootParseForm, null);
@@ -807,9 +811,11 @@ namespace BraroVik.Interface
             ParseFeaturesDialog dialog = new ParseFeaturesDialog();
             if (dialog.ShowDialog() != DialogResult.OK)
             {
+                dialog.Dispose();
                 return;
             }
             BraroVik.Settings.LocalSettings ls = dialog.Settings;
+            dialog.Dispose();
 
             if (!Directory.Exists(ls.OutputDirectory) && ls.OutputDirectory != null)
             {
@@ -939,11 +945,13 @@ namespace BraroVik.Interface
             ParseFeaturesDialog pfd = new ParseFeaturesDialog(ParserApp.ActiveParse.Settings);
             if (pfd.ShowDialog() != DialogResult.OK)
             {
+                pfd.Dispose();
                 return;
             }
             BraroVik.Settings.LocalSettings newSettings = pfd.Settings;
+            pfd.Dispose();
 
-            this.SetLogFileName(newSettings.ParseName);
+            this.SetLocalSettingsMenuItem(newSettings.ParseName, true);
             ParserApp.ActiveParse.Settings.IncludeOutsideKills = newSettings.IncludeOutsideKills;
             ParserApp.ActiveParse.Settings.IncludeHitsForZero = newSettings.IncludeHitsForZero;
             ParserApp.ActiveParse.Settings.OutputDirectory = newSettings.OutputDirectory;

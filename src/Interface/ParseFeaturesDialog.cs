@@ -42,13 +42,13 @@ namespace BraroVik.Interface
 
             _FileMode = DataStore.FileMode.Append;
 
-            checkBoxSaveParse.Checked = true;
+            checkBoxSaveParse.Checked = SettingsTemplate.OutputDirectory != null;
             textBoxParseName.Text = SettingsTemplate.ParseName;
             textBoxOutputDir.Text = SettingsTemplate.OutputDirectory;
 
             textBoxParseName.Select();
             textBoxParseName.SelectionStart = 0;
-            if (textBoxParseName.SelectionLength != 0)
+            if (textBoxParseName.TextLength != 0)
                 textBoxParseName.SelectionLength = SettingsTemplate.ParseName.Length;
 
             SetParseFlagChecks(SettingsTemplate.ParseFlags);

@@ -29,6 +29,10 @@ namespace BraroVik.Interface
                 components.Dispose();
             }
             ParserApp.OnActiveParseChanged -= new ParserApp.ActiveParseChangedCallback(ParserApp_OnActiveParseChanged);
+            if (ParserApp.ActiveParse != null)
+            {
+                ParserApp.ActiveParse.Events.OnRawChatLineCountChanged -= this.RawChatLineCountChangedCallback;
+            }
             base.Dispose(disposing);
         }
 

@@ -37,6 +37,10 @@ namespace BraroVik.Salvage
                 components.Dispose();
             }
             ParserApp.OnActiveParseChanged -= new ParserApp.ActiveParseChangedCallback(ParserApp_OnActiveParseChanged);
+            if (ParserApp.ActiveParse != null)
+            {
+                ParserApp.ActiveParse.Events.OnSalvageEntityChanged -= this.SalvageEntityChangedCallback;
+            }
             base.Dispose(disposing);
         }
 

@@ -48,6 +48,16 @@ namespace DirectParse.Tests
         }
 
         [Fact]
+        public void SummaryWithoutBattlesHasAnEmptyCellForEachChosenColumn()
+        {
+            TestApp.StartParse(ParseType.Battle);
+            Dictionary<Guid, bool> Chosen = new Dictionary<Guid, bool>();
+            Chosen[ParserApp.StatManager.GetDisplayStatisticInfo("checkBoxSkillTtl").Guid] = true;
+            string Html = new AllMeleeHtmlSummaryBuilder(ParserApp.ActiveParse, Chosen).BuildSummary();
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(Html, "<td></td>"));
+        }
+
+        [Fact]
         public void DefaultColumnsSavedComeBackAsTheBattleViewsColumns()
         {
             GC.KeepAlive(TestApp.Form);

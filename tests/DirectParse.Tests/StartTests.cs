@@ -28,6 +28,16 @@ namespace DirectParse.Tests
             Assert.NotNull(Root.Nodes["NodeSalvage"]);
         }
 
+        [Fact]
+        public void SettingsOfAParseThatSavesNothingAreEditedWithSavingOff()
+        {
+            ParseInstance Parse = TestApp.StartParse(ParseType.Battle);
+            using (ParseFeaturesDialog Dialog = new ParseFeaturesDialog(Parse.Settings))
+            {
+                Assert.Null(Dialog.Settings.SaveFilePath);
+            }
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static WeakReference DisposedBattleView()
         {
